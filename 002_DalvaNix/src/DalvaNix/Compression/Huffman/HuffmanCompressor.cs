@@ -1,0 +1,235 @@
+using System;
+using System.IO;
+using System.Data;
+using System.Collections;
+
+namespace DalvaNix.Compression.Huffman
+{
+	/// <summary>
+	/// Output is 256 four-byte symbol counts (1024 bytes), then the codes packed from bit 7 down,
+	/// then one byte giving the bit position reached in the last data byte.
+	/// </summary>
+	public class HuffmanCompressor : ICompressor
+	{
+		private HuffmanLeaf root;
+		private byte buf;
+		private int[] htable = new int[256];
+		private ArrayList hashedHuffmanLeaves = new ArrayList();
+		private ArrayList leafHashTable = new ArrayList();
+		private MemoryStream memStream = new MemoryStream();
+		private int nextInByte = 7;
+
+		public HuffmanCompressor()
+		{
+		}
+		public byte[] Compress(byte[] data)
+		{
+			GetByteCount(data);
+			CreateLeaves();
+			SortedSet();
+			CreateTree();
+			// The counts are written first because Decompress reads them from offset 0 to rebuild
+			// the same tree.
+			WriteFrequencyTable();
+			
+			
+			return DoIt(data);
+
+		}
+		private void WriteFrequencyTable()
+		{
+			for(int i = 0; i < 256; i++)
+			{
+				HuffmanLeaf leaf = (HuffmanLeaf)leafHashTable[i];
+				byte[] freqBytes = BitConverter.GetBytes(leaf.freq);
+				memStream.Write(freqBytes, 0, 4);
+			}
+		}
+		private byte[] DoIt(byte[] a)
+		{
+			for(int d = 0; d < a.Length; d++)
+			{
+				int c = a[d];
+				HuffmanLeaf e = (HuffmanLeaf)leafHashTable[c];
+				WriteBits(e.bitCode, e.codeLength);
+			}			
+			CheckBufferAndWrite();
+			// This is 7 when the last data byte was full. For example, 3 bits in a partial byte
+			// leave 4.
+			memStream.WriteByte((byte)nextInByte);
+			
+			byte[] f = new byte[memStream.Length];
+			memStream.Position = 0;
+			memStream.Read(f, 0, f.Length);
+			return f;
+		}
+		private void WriteBits(int bitCode, int bitLength)
+		{		
+			for(int i = bitLength - 1; i >= 0; i--)
+			{	
+				int mask = 1 << i;
+				int b = (bitCode & mask) >> i;	
+				WriteBit(b);	
+			}
+					
+		}
+		private void CheckBufferAndWrite()
+		{
+			if(nextInByte != 7)
+				memStream.WriteByte((byte)buf);
+		}
+		private void WriteBit(int bit)
+		{
+			buf = (byte)(buf | (bit << nextInByte));
+			nextInByte--;
+
+			if(nextInByte == -1)
+			{
+				CheckBufferAndWrite();
+				nextInByte = 7;
+				buf = 0;
+			}
+		}
+		private void CreateTree()
+		{
+			SetCodes(root, 0, 0);
+		}
+		/// <summary>
+		/// Every code starts with the root's own bit, which Decompress consumes on entering the
+		/// root. Zero-count nodes get no code, since their bytes never occur in the input.
+		/// </summary>
+		private void SetCodes(HuffmanLeaf root, int bitCode, int codeLength)
+		{
+			if(root == null)
+				return;
+			if(root.freq == 0)
+				return;
+			root.bitCode = (bitCode << 1) | root.bit;
+			codeLength++;
+			root.codeLength = codeLength;
+			SetCodes(root.left, root.bitCode, root.codeLength);
+			SetCodes(root.right, root.bitCode, root.codeLength);
+			return;
+		}
+		
+		/// <summary>
+		/// Decompress rebuilds the tree from the stored counts, so this merge must give the same
+		/// shape both times.
+		/// </summary>
+		private void SortedSet()
+		{
+			while(hashedHuffmanLeaves.Count > 1)
+			{
+				SortNodes();
+				HuffmanLeaf n1 = hashedHuffmanLeaves[0] as HuffmanLeaf;
+				HuffmanLeaf n2 = hashedHuffmanLeaves[1] as HuffmanLeaf;
+				HuffmanLeaf node = new HuffmanLeaf();
+				node.leaf = false;
+				node.freq = n1.freq + n2.freq;
+				node.left = n1;
+				node.right = n2;
+				n1.bit = 0;
+				n2.bit = 1;
+				hashedHuffmanLeaves.RemoveAt(0);
+				hashedHuffmanLeaves.RemoveAt(0);
+				hashedHuffmanLeaves.Add(node);
+			}
+			root = hashedHuffmanLeaves[0] as HuffmanLeaf;
+		}
+		private void SortNodes()
+		{
+			hashedHuffmanLeaves.Sort(new SortHuffmanLeaves());
+		}
+
+		private void CreateLeaves()
+		{
+			for(int i = 0; i <=255 ; i++)
+			{
+				int x = (int)htable[i];
+				HuffmanLeaf hl = new HuffmanLeaf();
+				hl.Char =  (byte)i;
+				hl.freq = x;
+				hashedHuffmanLeaves.Add(hl);
+				leafHashTable.Add(hl);
+			}
+		}
+		private void GetByteCount(byte[] d)
+		{
+			for(int i = 0; i < d.Length; i++)
+			{
+				htable[(int)d[i]]++;				
+			}
+		}
+
+		#region decompression
+		public byte[] Decompress(byte[] bytes)
+		{
+			leafHashTable.Clear();
+									
+			for(int i = 0; i < 256; i++)
+			{
+				int t = BitConverter.ToInt32(bytes, (i*4));
+				htable[i] = t;
+			}
+			
+			leafHashTable = new ArrayList();
+			hashedHuffmanLeaves = new ArrayList();
+			root	 			 = null;
+
+			CreateLeaves();
+			SortedSet();
+			CreateTree();
+			MemoryStream ms = new MemoryStream(bytes, 1024, bytes.Length - 1024);
+			ms.Position = ms.Length -1;
+			int lastBits = ms.ReadByte(); //last byte holds the bit position reached in the final data byte
+			ms.Position = 0;
+			MemoryStream outpMemStream = new MemoryStream();
+			
+			int pos = -1;
+			int bits = 0;
+			int x = 0;
+			HuffmanLeaf nnode = null;
+
+			while(true)
+			{	
+				if(pos == -1)
+				{	
+					bits = (int)ms.ReadByte();				
+					if(bits == -1)
+						throw new InvalidDataException("Compressed data ended before the final symbol.");
+					pos = 7;
+				}
+				x = 1 << pos;
+				int bit = (bits & x) >> pos;				
+				bits  = bits & (255 - x);
+				pos--;
+				
+				// The first bit of each code only selects the root; its value is ignored.
+				if(nnode == null)
+					nnode = root;
+				else if(bit == 0)
+						nnode = nnode.left;
+					 else
+						nnode = nnode.right;
+				if(nnode.leaf)
+				{
+					outpMemStream.WriteByte(nnode.Char);
+					nnode = null;
+					if(lastBits == 7) //for that num of bits == 8 and the bytes will be copied correctly to end
+						lastBits = -1;
+					// Stop once only the trailer byte remains and the read position has reached
+					// the stored bit index.
+					if( (ms.Position == (ms.Length-1)) && pos == lastBits)
+						break;//everything has been copied
+				}
+
+			}
+			
+			byte[] d = new byte[outpMemStream.Length];
+			outpMemStream.Position = 0;
+			outpMemStream.Read(d, 0, d.Length);
+			return d;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Runtime;
+
+using X = h.Vupjnk3CVupjnk8Kqeo;
+
+using DalvaNix.Graphic;
+using DalvaNix.Helpers;
+
+namespace uTyLNu3huTyLNuASbB3
+{
+    /// <summary>
+    /// Owns one waveOut header and its pinned data array. NextBuffer lets callers chain buffers
+    /// into a ring or queue.
+    /// </summary>
+    internal class WaveOutBuffer : IDisposable
+    {
+        /// <summary>
+        /// Windows sends this waveOut message when the device has finished playing a buffer.
+        /// </summary>
+        private const int MM_WOM_DONE = 0x3BD;
+
+        public WaveOutBuffer NextBuffer;
+        private nint deviceHandle;
+        private X.vv4mWq36vv4mWqE12Wx header;
+        private byte[] data;
+        private GCHandle headerHandle;
+        private GCHandle dataHandle;
+        private bool isPlaying;
+        private AutoResetEvent playEvent = new AutoResetEvent(false);
+
+        public WaveOutBuffer(nint waveOutHandle, int size)
+        {
+            deviceHandle = waveOutHandle;
+
+            headerHandle = GCHandle.Alloc(header, GCHandleType.Pinned);
+            // A normal GCHandle to this instance is stored in the header, so OnDone can find the
+            // buffer from the header alone.
+            header.cwS3bcwScv = (nint)GCHandle.Alloc(this);
+            data = new byte[size];
+            // The data is pinned so the address given to the device stays fixed while it plays.
+            dataHandle = GCHandle.Alloc(data, GCHandleType.Pinned);
+
+            header.df = dataHandle.AddrOfPinnedObject();
+            header.dg = size;
+
+            X.mpE3EmpEE8(X.sWB3GsWBTN(deviceHandle, ref header,
+                Marshal.SizeOf(header)));
+        }
+
+        public int Length
+        {
+            get { return header.dg; }
+        }
+
+        public nint Pointer
+        {
+            get { return header.df; }
+        }
+
+        /// <summary>
+        /// Native callback. Only done messages are handled, and any exception is dropped so that
+        /// none propagates out of the callback.
+        /// </summary>
+        internal static void OnDone(nint handle, int message, int instance, ref X.vv4mWq36vv4mWqE12Wx waveHeader, int reserved)
+        {
+            if (message == MM_WOM_DONE)
+            {
+                try
+                {
+                    GCHandle bufferHandle = (GCHandle)waveHeader.cwS3bcwScv;
+                    WaveOutBuffer buffer = (WaveOutBuffer)bufferHandle.Target;
+                    buffer.SignalCompleted();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        ~WaveOutBuffer()
+        {
+            Dispose();
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                // A zero df marks the header as already released, so Dispose can run from both the
+                // finalizer and an explicit call.
+                if (header.df != IntPtr.Zero)
+                {
+                    X.NPF3HNPFaJ(deviceHandle, ref header,
+                        Marshal.SizeOf(header));
+                    headerHandle.Free();
+                    header.df = IntPtr.Zero;
+                }
+                if (playEvent != null)
+                {
+                    playEvent.Close();
+                    playEvent = null;
+                }
+                if (dataHandle.IsAllocated)
+                {
+                    dataHandle.Free();
+                }
+            }
+            catch (Exception e)
+            {
+                Log.Write("WaveOutBuffer.Dispose failed: " +
+                    e.ToString());
+            }
+            GC.SuppressFinalize(this);
+        }
+
+        public bool Play()
+        {
+            // The event is reset before submitting, so a signal left over from an earlier play is
+            // not mistaken for this one's completion.
+            lock (this)
+            {
+                playEvent.Reset();
+                // isPlaying is true only when the native write returns zero.
+                isPlaying = (X.a483Ia48rP(deviceHandle, ref header,
+                    Marshal.SizeOf(header)) == 0);
+                return isPlaying;
+            }
+        }
+
+        public void WaitForCompletion()
+        {
+            // After the application quits, this returns at once instead of blocking on a
+            // completion that may never arrive.
+            if (GLHelper.applicationHasQuited)
+            {
+                isPlaying = false;
+                return;
+            }
+
+            if (isPlaying)
+            {
+                // Blocks with no timeout until SignalCompleted sets the event.
+                isPlaying = playEvent.WaitOne();
+            }
+        }
+
+        public void SignalCompleted()
+        {
+            // playEvent is null after Dispose, so a late completion then only clears isPlaying.
+            if (playEvent != null)
+            {
+                playEvent.Set();
+            }
+            isPlaying = false;
+        }
+    }
+}
