@@ -36,7 +36,7 @@ namespace AWRLauncher
 				}
 			}
 
-			RegistryKey kFullVersion = Registry.LocalMachine.OpenSubKey( @"\SOFTWARE\ArenaWarsReloaded" );
+			RegistryKey kFullVersion = Registry.LocalMachine.OpenSubKey( @"SOFTWARE\ArenaWarsReloaded" );
 
 			if ( kFullVersion != null )
 			{
@@ -51,7 +51,7 @@ namespace AWRLauncher
 				}
 			}
 
-			RegistryKey kDemoVersion = Registry.LocalMachine.OpenSubKey( @"\SOFTWARE\ArenaWarsReloadedDemo" );
+			RegistryKey kDemoVersion = Registry.LocalMachine.OpenSubKey( @"SOFTWARE\ArenaWarsReloadedDemo" );
 
 			if ( kDemoVersion != null )
 			{
