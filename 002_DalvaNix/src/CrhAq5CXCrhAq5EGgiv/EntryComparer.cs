@@ -13,14 +13,14 @@ namespace CrhAq5CXCrhAq5EGgiv
 		// Methods
 		public int Compare(object x, object y)
 		{
-			SlsKOUCNSlsKOUQVthL.kds9k2CMkds9k2qxjpW first = (SlsKOUCNSlsKOUQVthL.kds9k2CMkds9k2qxjpW)x;
-			SlsKOUCNSlsKOUQVthL.kds9k2CMkds9k2qxjpW second = (SlsKOUCNSlsKOUQVthL.kds9k2CMkds9k2qxjpW)y;
-			if (first.ffGCSffGUI == second.ffGCSffGUI)
+			SlsKOUCNSlsKOUQVthL.TreeNode first = (SlsKOUCNSlsKOUQVthL.TreeNode)x;
+			SlsKOUCNSlsKOUQVthL.TreeNode second = (SlsKOUCNSlsKOUQVthL.TreeNode)y;
+			if (first.Frequency == second.Frequency)
 			{
 				return 0;
 			}
 
-			if (first.ffGCSffGUI > second.ffGCSffGUI)
+			if (first.Frequency > second.Frequency)
 			{
 				return 1;
 			}

@@ -345,7 +345,7 @@ namespace DalvaNix.Collections
 						originalData.Length));
 			}
 
-			if (length > startIndex + originalData.Length)
+			if (length > originalData.Length - startIndex)
 			{
 				throw new System.ArgumentOutOfRangeException(
 					TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("bABlAG4AZwB0AGgA"),

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Data;
 using System.Collections;
+using SlsKOUCNSlsKOUQVthL;
+using CrhAq5CXCrhAq5EGgiv;
 
 namespace DalvaNix.Compression.Huffman
 {
@@ -11,7 +13,7 @@ namespace DalvaNix.Compression.Huffman
 	/// </summary>
 	public class HuffmanCompressor : ICompressor
 	{
-		private HuffmanLeaf root;
+		private TreeNode root;
 		private byte buf;
 		private int[] htable = new int[256];
 		private ArrayList hashedHuffmanLeaves = new ArrayList();
@@ -40,8 +42,8 @@ namespace DalvaNix.Compression.Huffman
 		{
 			for(int i = 0; i < 256; i++)
 			{
-				HuffmanLeaf leaf = (HuffmanLeaf)leafHashTable[i];
-				byte[] freqBytes = BitConverter.GetBytes(leaf.freq);
+				TreeNode leaf = (TreeNode)leafHashTable[i];
+				byte[] freqBytes = BitConverter.GetBytes(leaf.Frequency);
 				memStream.Write(freqBytes, 0, 4);
 			}
 		}
@@ -50,8 +52,8 @@ namespace DalvaNix.Compression.Huffman
 			for(int d = 0; d < a.Length; d++)
 			{
 				int c = a[d];
-				HuffmanLeaf e = (HuffmanLeaf)leafHashTable[c];
-				WriteBits(e.bitCode, e.codeLength);
+				TreeNode e = (TreeNode)leafHashTable[c];
+				WriteBits(e.Code, e.CodeLength);
 			}			
 			CheckBufferAndWrite();
 			// This is 7 when the last data byte was full. For example, 3 bits in a partial byte
@@ -98,17 +100,17 @@ namespace DalvaNix.Compression.Huffman
 		/// Every code starts with the root's own bit, which Decompress consumes on entering the
 		/// root. Zero-count nodes get no code, since their bytes never occur in the input.
 		/// </summary>
-		private void SetCodes(HuffmanLeaf root, int bitCode, int codeLength)
+		private void SetCodes(TreeNode root, int bitCode, int codeLength)
 		{
 			if(root == null)
 				return;
-			if(root.freq == 0)
+			if(root.Frequency == 0)
 				return;
-			root.bitCode = (bitCode << 1) | root.bit;
+			root.Code = (bitCode << 1) | root.SecondValue;
 			codeLength++;
-			root.codeLength = codeLength;
-			SetCodes(root.left, root.bitCode, root.codeLength);
-			SetCodes(root.right, root.bitCode, root.codeLength);
+			root.CodeLength = codeLength;
+			SetCodes(root.Left, root.Code, root.CodeLength);
+			SetCodes(root.Right, root.Code, root.CodeLength);
 			return;
 		}
 		
@@ -121,24 +123,24 @@ namespace DalvaNix.Compression.Huffman
 			while(hashedHuffmanLeaves.Count > 1)
 			{
 				SortNodes();
-				HuffmanLeaf n1 = hashedHuffmanLeaves[0] as HuffmanLeaf;
-				HuffmanLeaf n2 = hashedHuffmanLeaves[1] as HuffmanLeaf;
-				HuffmanLeaf node = new HuffmanLeaf();
-				node.leaf = false;
-				node.freq = n1.freq + n2.freq;
-				node.left = n1;
-				node.right = n2;
-				n1.bit = 0;
-				n2.bit = 1;
+				TreeNode n1 = hashedHuffmanLeaves[0] as TreeNode;
+				TreeNode n2 = hashedHuffmanLeaves[1] as TreeNode;
+				TreeNode node = new TreeNode();
+				node.IsLeaf = false;
+				node.Frequency = n1.Frequency + n2.Frequency;
+				node.Left = n1;
+				node.Right = n2;
+				n1.SecondValue = 0;
+				n2.SecondValue = 1;
 				hashedHuffmanLeaves.RemoveAt(0);
 				hashedHuffmanLeaves.RemoveAt(0);
 				hashedHuffmanLeaves.Add(node);
 			}
-			root = hashedHuffmanLeaves[0] as HuffmanLeaf;
+			root = hashedHuffmanLeaves[0] as TreeNode;
 		}
 		private void SortNodes()
 		{
-			hashedHuffmanLeaves.Sort(new SortHuffmanLeaves());
+			hashedHuffmanLeaves.Sort(new EntryComparer());
 		}
 
 		private void CreateLeaves()
@@ -146,9 +148,9 @@ namespace DalvaNix.Compression.Huffman
 			for(int i = 0; i <=255 ; i++)
 			{
 				int x = (int)htable[i];
-				HuffmanLeaf hl = new HuffmanLeaf();
-				hl.Char =  (byte)i;
-				hl.freq = x;
+				TreeNode hl = new TreeNode();
+				hl.Value =  (byte)i;
+				hl.Frequency = x;
 				hashedHuffmanLeaves.Add(hl);
 				leafHashTable.Add(hl);
 			}
@@ -188,7 +190,7 @@ namespace DalvaNix.Compression.Huffman
 			int pos = -1;
 			int bits = 0;
 			int x = 0;
-			HuffmanLeaf nnode = null;
+			TreeNode nnode = null;
 
 			while(true)
 			{	
@@ -208,12 +210,12 @@ namespace DalvaNix.Compression.Huffman
 				if(nnode == null)
 					nnode = root;
 				else if(bit == 0)
-						nnode = nnode.left;
+						nnode = nnode.Left;
 					 else
-						nnode = nnode.right;
-				if(nnode.leaf)
+						nnode = nnode.Right;
+				if(nnode.IsLeaf)
 				{
-					outpMemStream.WriteByte(nnode.Char);
+					outpMemStream.WriteByte(nnode.Value);
 					nnode = null;
 					if(lastBits == 7) //for that num of bits == 8 and the bytes will be copied correctly to end
 						lastBits = -1;

@@ -1,0 +1,39 @@
+using System;
+using System.Collections;
+using System.Text;
+
+namespace DalvaNix.Helpers
+{
+    public static class StringHelper
+    {
+        /// <summary>
+        /// A player name may not hold control characters.
+        /// </summary>
+        public static void CheckIfNameContainsForbiddenChars(string name)
+        {
+            foreach (char c in name)
+                if (Char.IsControl(c))
+                    throw new ArgumentException("The name contains a forbidden character.", "name");
+        }
+
+        /// <summary>
+        /// Equal when the texts match regardless of case.
+        /// </summary>
+        public static bool Compare(string a, string b)
+        {
+            return String.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static string WriteArrayData(IEnumerable items)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (object item in items)
+            {
+                if (text.Length > 0)
+                    text.Append(", ");
+                text.Append(item);
+            }
+            return text.ToString();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace DalvaNix.Server
+{
+    public class PlayerProfileMessage
+    {
+        public enum CountryTypes : byte
+        {
+            Global,
+        }
+    }
+}
