@@ -71,6 +71,10 @@ namespace DalvaNix.UI {
 		}
 
 		public static void AddRadioButtons(Control controlWhereToAdd, string labelText, string[] optionNames, int initiallySelectedNum, DalvaNix.Graphic.Rectangle rect) {
+			controlWhereToAdd.Controls.Add(CreateLabel(labelText, rect.GetPercentRect(0f, 0f, 0.5f, 1f)));
+			for (int i = 0; i < optionNames.Length; i++)
+				controlWhereToAdd.Controls.Add(CreateRadioButton(optionNames[i], i == initiallySelectedNum,
+					rect.GetPercentRect(0.5f, i / (float)optionNames.Length, 1f, (i + 1) / (float)optionNames.Length)));
 		}
 	}
 }
