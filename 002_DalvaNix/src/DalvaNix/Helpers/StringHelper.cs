@@ -35,5 +35,16 @@ namespace DalvaNix.Helpers
             }
             return text.ToString();
         }
+
+        /// <summary>
+        /// The bytes up to the first 0 or maxLength, in the system's text encoding.
+        /// </summary>
+        public static unsafe string ConvertByteArrayToString(byte* bytes, int maxLength)
+        {
+            int length = 0;
+            while (length < maxLength && bytes[length] != 0)
+                length++;
+            return new string((sbyte*)bytes, 0, length);
+        }
     }
 }
