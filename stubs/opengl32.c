@@ -61,3 +61,19 @@ void glTexImage2D(int target, int level, int internalFormat, int width, int heig
     gl_log("glTexImage2D(%d, %d, %d, %d, %d, %d, %d, %d, pixels)", target, level, internalFormat, width, height,
            border, format, type);
 }
+
+/* Models: meshes, their matrices and light, and box outlines. glLightfv logs four values, as
+ * GL_POSITION and the colours have. */
+void glVertex3f(float x, float y, float z) { gl_log("glVertex3f(%g, %g, %g)", x, y, z); }
+void glNormal3f(float x, float y, float z) { gl_log("glNormal3f(%g, %g, %g)", x, y, z); }
+void glPushMatrix(void) { gl_log("glPushMatrix()"); }
+void glPopMatrix(void) { gl_log("glPopMatrix()"); }
+void glMultMatrixf(const float *m)
+{
+    gl_log("glMultMatrixf(%g, %g, %g, %g, %g, %g, %g, %g, %g, %g, %g, %g, %g, %g, %g, %g)",
+           m[0], m[1], m[2], m[3], m[4], m[5], m[6], m[7], m[8], m[9], m[10], m[11], m[12], m[13], m[14], m[15]);
+}
+void glLightfv(int light, int pname, const float *p)
+{
+    gl_log("glLightfv(%d, %d, %g, %g, %g, %g)", light, pname, p[0], p[1], p[2], p[3]);
+}

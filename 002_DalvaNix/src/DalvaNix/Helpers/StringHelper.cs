@@ -35,5 +35,14 @@ namespace DalvaNix.Helpers
             }
             return text.ToString();
         }
+
+        /// <summary>
+        /// The whitespace-separated numbers of the text, read in the invariant culture ("0.5").
+        /// </summary>
+        public static float[] ConvertStringToFloatArray(string text)
+        {
+            return Array.ConvertAll(text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries),
+                part => float.Parse(part, System.Globalization.CultureInfo.InvariantCulture));
+        }
     }
 }

@@ -408,6 +408,7 @@ namespace DalvaNix.Models {
     }
 
     public static void Clear() {
+      renderList.Clear();
     }
 
     private static void RenderAll() {

@@ -43,5 +43,18 @@ namespace DalvaNix.OpenGL
         [DllImport(Library)] public static extern void glBindTexture(int target, int texture);
         [DllImport(Library)] public static extern void glTexParameteri(int target, int pname, int param);
         [DllImport(Library)] public static extern void glTexImage2D(int target, int level, int internalFormat, int width, int height, int border, int format, int type, IntPtr pixels);
+
+        // Models: meshes, their matrices and light, and box outlines.
+        public const int GL_TRIANGLES = 0x0004;
+        public const int GL_LIGHTING = 0x0B50;
+        public const int GL_COLOR_MATERIAL = 0x0B57;
+        public const int GL_POSITION = 0x1203;
+        public const int GL_LIGHT0 = 0x4000;
+        [DllImport(Library)] public static extern void glVertex3f(float x, float y, float z);
+        [DllImport(Library)] public static extern void glNormal3f(float x, float y, float z);
+        [DllImport(Library)] public static extern void glPushMatrix();
+        [DllImport(Library)] public static extern void glPopMatrix();
+        [DllImport(Library)] public static extern void glMultMatrixf(ref Matrix m);
+        [DllImport(Library)] public static extern void glLightfv(int light, int pname, float[] parameters);
     }
 }
