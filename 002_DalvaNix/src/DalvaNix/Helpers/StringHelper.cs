@@ -46,5 +46,14 @@ namespace DalvaNix.Helpers
                 length++;
             return new string((sbyte*)bytes, 0, length);
         }
+
+        /// <summary>
+        /// The whitespace-separated numbers of the text, read in the invariant culture ("0.5").
+        /// </summary>
+        public static float[] ConvertStringToFloatArray(string text)
+        {
+            return Array.ConvertAll(text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries),
+                part => float.Parse(part, System.Globalization.CultureInfo.InvariantCulture));
+        }
     }
 }
