@@ -70,6 +70,9 @@ public class ModelTests
         Matrix expected = Matrix.Translate(0.5f, 2, 3) * Matrix.RotateRad(new Vector3(0, 0, 1), MathHelper.DegToRad(60));
         AssertMatrix(expected, box.CurrentModelMatrix);
         AssertMatrix(expected * Matrix.Translate(0, 0, 2), lamp.CurrentModelMatrix);
+        // The node's own translate is not turned by its rotation, and the child hangs 2 above it.
+        Matrix world = lamp.CurrentModelMatrix;
+        Assert.Equal(new[] { 0.5f, 2, 5 }, new[] { world[3, 0], world[3, 1], world[3, 2] }, new Close());
 
         // A second channel on Box, moving its translate's X over 3 frames, against the 4 of rotateZ.
         string file = Path.Combine(Path.GetTempPath(), "ModelTests-mixed.dae");
@@ -144,4 +147,10 @@ public class ModelTests
             File.Delete(log);
         }
     }
+}
+
+class Close : System.Collections.Generic.IEqualityComparer<float>
+{
+    public bool Equals(float a, float b) => Math.Abs(a - b) < 1e-4f;
+    public int GetHashCode(float value) => 0;
 }

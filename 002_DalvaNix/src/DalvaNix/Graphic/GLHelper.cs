@@ -39,10 +39,10 @@ namespace DalvaNix.Graphic
             {
                 get
                 {
-                    return Matrix.Translate(-pos.X, -pos.Y, -pos.Z) *
-                        Matrix.RotateRad(new Vector3(0, 1, 0), -rot.Y) *
+                    return Matrix.RotateRad(new Vector3(0, 0, 1), -rot.Z) *
                         Matrix.RotateRad(new Vector3(1, 0, 0), -rot.X) *
-                        Matrix.RotateRad(new Vector3(0, 0, 1), -rot.Z);
+                        Matrix.RotateRad(new Vector3(0, 1, 0), -rot.Y) *
+                        Matrix.Translate(-pos.X, -pos.Y, -pos.Z);
                 }
             }
         }

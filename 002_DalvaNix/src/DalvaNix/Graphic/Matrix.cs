@@ -4,8 +4,8 @@ using System.IO;
 namespace DalvaNix.Graphic
 {
     /// <summary>
-    /// A 4x4 float matrix for row vectors (v * M, translation in the last row), stored row by row,
-    /// which is the order glLoadMatrixf reads.
+    /// A 4x4 float matrix, stored with the translation in the last row, which is the order
+    /// glLoadMatrixf reads. As in OpenGL, a * b applies b first, then a.
     /// </summary>
     public unsafe struct Matrix
     {
@@ -30,7 +30,7 @@ namespace DalvaNix.Graphic
                 {
                     float sum = 0;
                     for (int k = 0; k < 4; k++)
-                        sum += a[row, k] * b[k, column];
+                        sum += b[row, k] * a[k, column];
                     result[row, column] = sum;
                 }
             return result;
