@@ -3,7 +3,7 @@ using DalvaNix.Shaders;
 using StringEncryption;
 
 
-namespace ShaderGeneration
+namespace DalvaNix.ShaderGeneration
 {
     partial class ShaderGenerator
     {
@@ -24,6 +24,7 @@ namespace ShaderGeneration
             {
                 case ShaderEffect.TransformType.FixedFunctionWay:
                     {
+                        AddUniform(EncodedStrings.Decode("bQBhAHQANAA="), EncodedStrings.Decode("dwBvAHIAbABkAA=="));
                         ret += EncodedStrings.Decode("IAAgAGcAbABfAFAAbwBzAGkAdABpAG8AbgAgAD0AIABmAHQAcgBhAG4AcwBmAG8AcgBtACgAKQA7AAoA");
                         break;
                     }

@@ -1,7 +1,7 @@
 using DalvaNix.Shaders;
 
-namespace rTSaH1Z7rTSaH1enXAi {
-    partial class GkjMiuZ6GkjMiuklHWG {
+namespace DalvaNix.ShaderGeneration {
+    partial class ShaderGenerator {
 
         /// <summary>
         /// Builds the full source text of the water-surface fragment program. Nothing is cached:
@@ -11,20 +11,20 @@ namespace rTSaH1Z7rTSaH1enXAi {
             string shader = TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBvAGkAZAAgAG0AYQBpAG4AKAApAAoAewAKAA==");
             // The declaration calls here and below receive only decoded strings, never the local
             // shader text, so they cannot change the body built in this method.
-            YT8Z9YT8dU(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBsAG8AYQB0AA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBwAGUAYwB1AGwAYQByAEIAdQBtAHAASABlAGkAZwBoAHQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("MgAuADAA"));
-            YT8Z9YT8dU(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBsAG8AYQB0AA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dwBhAHQAZQByAEIAdQBtAHAASABlAGkAZwBoAHQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("MQAuADIANQA="));
-            YT8Z9YT8dU(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBsAG8AYQB0AA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dABlAHgAdAB1AHIAZQBGAGEAYwB0AG8AcgA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("MAAuADAA"));
-            pe(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("YQBtAGIAaQBlAG4AdABDAG8AbABvAHIA"));
-            pe(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZABpAGYAZgB1AHMAZQBDAG8AbABvAHIA"));
-            pe(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBwAGUAYwB1AGwAYQByAEMAbwBsAG8AcgA="));
+            AddUniformWithDefault(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBsAG8AYQB0AA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBwAGUAYwB1AGwAYQByAEIAdQBtAHAASABlAGkAZwBoAHQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("MgAuADAA"));
+            AddUniformWithDefault(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBsAG8AYQB0AA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dwBhAHQAZQByAEIAdQBtAHAASABlAGkAZwBoAHQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("MQAuADIANQA="));
+            AddUniformWithDefault(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBsAG8AYQB0AA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dABlAHgAdAB1AHIAZQBGAGEAYwB0AG8AcgA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("MAAuADAA"));
+            AddUniform(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("YQBtAGIAaQBlAG4AdABDAG8AbABvAHIA"));
+            AddUniform(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZABpAGYAZgB1AHMAZQBDAG8AbABvAHIA"));
+            AddUniform(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBwAGUAYwB1AGwAYQByAEMAbwBsAG8AcgA="));
             // Only the WaterWaves render mode gets this extra declaration. The body text appended
             // below is identical for every mode, because nothing after this test depends on the
             // mode.
-            if (dqvZwdqvNt == DalvaNix.Shaders.ShaderEffect.RenderMode.WaterWaves) {
-                pe(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBhAG0AcABsAGUAcgAyAEQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZABpAGYAZgB1AHMAZQBUAGUAeAB0AHUAcgBlAFMAYQBtAHAAbABlAHIA"));
+            if (renderMode == DalvaNix.Shaders.ShaderEffect.RenderMode.WaterWaves) {
+                AddUniform(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBhAG0AcABsAGUAcgAyAEQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZABpAGYAZgB1AHMAZQBUAGUAeAB0AHUAcgBlAFMAYQBtAHAAbABlAHIA"));
             }
-            pe(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBhAG0AcABsAGUAcgAyAEQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("bgBvAHIAbQBhAGwAVABlAHgAdAB1AHIAZQBTAGEAbQBwAGwAZQByAA=="));
-            pe(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBhAG0AcABsAGUAcgAyAEQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dQBuAGkAdABUAGUAeAB0AHUAcgBlAFMAYQBtAHAAbABlAHIA"));
+            AddUniform(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBhAG0AcABsAGUAcgAyAEQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("bgBvAHIAbQBhAGwAVABlAHgAdAB1AHIAZQBTAGEAbQBwAGwAZQByAA=="));
+            AddUniform(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBhAG0AcABsAGUAcgAyAEQA"), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dQBuAGkAdABUAGUAeAB0AHUAcgBlAFMAYQBtAHAAbABlAHIA"));
             // Body statements are appended in the order they appear in the emitted program. Later
             // statements may use names introduced by earlier ones, so moving, dropping or
             // splitting an append changes or breaks the program text.
@@ -40,7 +40,7 @@ namespace rTSaH1Z7rTSaH1enXAi {
             shader += TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("IAAgAGYAbABvAGEAdAAgAGYAbwBnAEYAYQBjAHQAbwByACAAPQAgAGIAdQBtAHAAQwBvAG8AcgBkADMAXwBhAG4AZABfAGEAbABwAGgAYQBfAGEAbgBkAF8AZgBvAGcALgB3ADsACgA=");
             // This call sits between body appends but does not touch the local text, so its
             // position here has no effect on the body's wording.
-            pe(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBsAG8AYQB0AA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBwAGUAYwB1AGwAYQByAFAAbwB3AGUAcgA="));
+            AddUniform(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBsAG8AYQB0AA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("cwBwAGUAYwB1AGwAYQByAFAAbwB3AGUAcgA="));
             shader += TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("IAAgAHYAZQBjADMAIAB2AGkAZQB3AFYAZQBjAHQAbwByACAAPQAgAG4AbwByAG0AYQBsAGkAegBlACgAdgBpAGUAdwBWAGUAYwApADsACgA=");
             shader += TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("IAAgAHYAZQBjADMAIABsAGkAZwBoAHQAVgBlAGMAdABvAHIAIAA9ACAAdgBlAGMAMwAoAC0AMAAuADUAOAAsACAAMAAuADgAOQAsACAAMAAuADEAOAA5ACkAOwAKAA==");
             shader += TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("IAAgAGYAbABvAGEAdAAgAHMAcABlAGMAIAA9ACAAMAAuADAAOwAKAA==");
@@ -68,16 +68,16 @@ namespace rTSaH1Z7rTSaH1enXAi {
             shader += TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("CQAJAHIAZQBmAGwAZQBjAHQAaQBvAG4AQwBvAGwAbwByAC4AcgBnAGIALAAgAHcAYQB0AGUAcgBDAG8AbABvAHIALgBhACkAOwAKAA==");
             // Like the declaration at the top, this call leaves the local text unchanged even
             // though the next append follows it directly.
-            YT8Z9YT8dU(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBvAGcAQwBvAGwAbwByAA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAAoADAALgAxADQAMAAsACAAMAAuADEAMgA1ACwAIAAwAC4AMQAwADUALAAgADEALgAwACkA"));
+            AddUniformWithDefault(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAA="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("ZgBvAGcAQwBvAGwAbwByAA=="), TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBlAGMANAAoADAALgAxADQAMAAsACAAMAAuADEAMgA1ACwAIAAwAC4AMQAwADUALAAgADEALgAwACkA"));
             shader += TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("IAAgAGcAbABfAEYAcgBhAGcAQwBvAGwAbwByACAAPQAgAHYAZQBjADQAKABtAGkAeAAoAHIAZQB0AEMAbwBsAG8AcgAuAHIAZwBiACwAIABmAG8AZwBDAG8AbABvAHIALgByAGcAYgAsACAAZgBvAGcARgBhAGMAdABvAHIAKQAsACAAcgBlAHQAQwBvAGwAbwByAC4AYQApADsACgA=");
             // Closes the body opened by the first fragment, so it must remain the last append
             // before the headers are joined on.
             shader += TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("fQA=");
 
             // The shared headers are prepended only after the body is complete. The order is
-            // cIJZbcIJEr's text, a separator, pS0ZcpS0Jk's text, another separator, then the body.
+            // GetUniformDeclarations's text, a separator, GetVaryingDeclarations's text, another separator, then the body.
             // Swapping the two header calls changes which text comes first in the emitted program.
-            shader = cIJZbcIJEr() + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("CgA=") + pS0ZcpS0Jk() + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("CgA=") + shader;
+            shader = GetUniformDeclarations() + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("CgA=") + GetVaryingDeclarations() + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("CgA=") + shader;
             return shader;
         }
 

@@ -3,9 +3,9 @@ using System;
 using DalvaNix.Shaders;
 using TyrqCaCTyrqCavKX3l;
 
-namespace rTSaH1Z7rTSaH1enXAi
+namespace DalvaNix.ShaderGeneration
 {
-    partial class GkjMiuZ6GkjMiuklHWG
+    partial class ShaderGenerator
     {
         /// <summary>
         /// Appends the closing color statements to the main() body. The fog statements are added
@@ -15,9 +15,9 @@ namespace rTSaH1Z7rTSaH1enXAi
         /// </summary>
         string AddFogCode(string fragmentShaderSource)
         {
-            if (!aYmZxaYm1U.Contains(ShaderEffect.ExtraMode.DoNotUseFog))
+            if (!extraModes.Contains(ShaderEffect.ExtraMode.DoNotUseFog))
             {
-                YT8Z9YT8dU(StringDecoder.Decode("dgBlAGMANAA="),
+                AddUniformWithDefault(StringDecoder.Decode("dgBlAGMANAA="),
                     StringDecoder.Decode("ZgBvAGcAQwBvAGwAbwByAA=="),
                     StringDecoder.Decode("dgBlAGMANAAoADAALgAxADQAMAAsACAAMAAuADEAMgA1ACwAIAAwAC4AMQAwADUALAAgADEALgAwACkA"));
                 // Both fog statements are appended in this order, after everything the caller
@@ -43,16 +43,16 @@ namespace rTSaH1Z7rTSaH1enXAi
         {
             string content = "";
             content += "void main()\n{\n";
-            pe(StringDecoder.Decode("cwBhAG0AcABsAGUAcgAyAEQA"),
+            AddUniform(StringDecoder.Decode("cwBhAG0AcABsAGUAcgAyAEQA"),
                 StringDecoder.Decode("ZABpAGYAZgB1AHMAZQBUAGUAeAB0AHUAcgBlAFMAYQBtAHAAbABlAHIA"));
-            pe(StringDecoder.Decode("ZgBsAG8AYQB0AA=="),
+            AddUniform(StringDecoder.Decode("ZgBsAG8AYQB0AA=="),
                 StringDecoder.Decode("dABpAG0AZQByAA=="));
             content += StringDecoder.Decode("IAAgAHYAZQBjADIAIAB0AGUAeABDAG8AbwByAGQAIAA9ACAAZwBsAF8AVABlAHgAQwBvAG8AcgBkAFsAMABdAC4AeAB5ADsACgA=");
             // Only the Instancing transform type takes unitColor from gl_Color inside main().
-            // Every other transform type goes through pe instead.
-            if (iCHZuiCHBM != ShaderEffect.TransformType.Instancing)
+            // Every other transform type goes through AddUniform instead.
+            if (transformType != ShaderEffect.TransformType.Instancing)
             {
-                pe(StringDecoder.Decode("dgBlAGMANAA="),
+                AddUniform(StringDecoder.Decode("dgBlAGMANAA="),
                     StringDecoder.Decode("dQBuAGkAdABDAG8AbABvAHIA"));
             }
             else
@@ -75,10 +75,10 @@ namespace rTSaH1Z7rTSaH1enXAi
             content = AddFogCode(content);
             content += "}\n";
 
-            // The prefixes are evaluated only after the body and every pe call above have run.
+            // The prefixes are evaluated only after the body and every AddUniform call above have run.
             // They are joined ahead of the body with a newline after each one.
-            content = cIJZbcIJEr() + "\n" +
-                        pS0ZcpS0Jk() + "\n" + content;
+            content = GetUniformDeclarations() + "\n" +
+                        GetVaryingDeclarations() + "\n" + content;
 
             return content;
         }

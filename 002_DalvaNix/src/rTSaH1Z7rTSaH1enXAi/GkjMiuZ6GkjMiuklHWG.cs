@@ -1,4 +1,4 @@
-namespace rTSaH1Z7rTSaH1enXAi
+namespace DalvaNix.ShaderGeneration
 {
 	using TyrqCaCTyrqCavKX3l;
 	using static TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb;
@@ -6,22 +6,22 @@ namespace rTSaH1Z7rTSaH1enXAi
 	using System;
 	using System.Runtime.CompilerServices;
 
-	internal partial class GkjMiuZ6GkjMiuklHWG
+	internal partial class ShaderGenerator
 	{
 		/// <summary>
-		/// Returns the vertex shader source for the water surface. Only dqvZwdqvNt and the extra
-		/// modes in aYmZxaYm1U change the output, and every literal goes through fQaFfQayp before
+		/// Returns the vertex shader source for the water surface. Only renderMode and the extra
+		/// modes in extraModes change the output, and every literal goes through fQaFfQayp before
 		/// use. The body text is collected first, and the two header parts are added in front of it
 		/// at the end.
 		/// </summary>
-		public string hCxZehCxns()
+		public string GenerateWaterVertexShaderSM20()
 		{
-			pe(fQaFfQayp("ZgBsAG8AYQB0AA=="), fQaFfQayp("dABpAG0AZQByAA=="));
+			AddUniform(fQaFfQayp("ZgBsAG8AYQB0AA=="), fQaFfQayp("dABpAG0AZQByAA=="));
 			// Pieces are appended in the order they must appear in the shader text. Moving an
 			// append line moves that text within the generated source.
 			string code = "";
-			YT8Z9YT8dU(fQaFfQayp("ZgBsAG8AYQB0AA=="), fQaFfQayp("dwBhAHQAZQByAFcAYQB2AGUASABlAGkAZwBoAHQA"), fQaFfQayp("MQAuADAA"));
-			YT8Z9YT8dU(fQaFfQayp("ZgBsAG8AYQB0AA=="), fQaFfQayp("dwBhAHQAZQByAFcAYQB2AGUAUwBwAGUAZQBkAA=="), fQaFfQayp("MQAuADAA"));
+			AddUniformWithDefault(fQaFfQayp("ZgBsAG8AYQB0AA=="), fQaFfQayp("dwBhAHQAZQByAFcAYQB2AGUASABlAGkAZwBoAHQA"), fQaFfQayp("MQAuADAA"));
+			AddUniformWithDefault(fQaFfQayp("ZgBsAG8AYQB0AA=="), fQaFfQayp("dwBhAHQAZQByAFcAYQB2AGUAUwBwAGUAZQBkAA=="), fQaFfQayp("MQAuADAA"));
 			code += fQaFfQayp("dgBlAGMANAAgAHcAYQB2AGUARgByAGUAcQAgAD0AIAB2AGUAYwA0ACgAMAAuADcANQAsACAAMAAuADkANQAsACAAMAAuADgAMAAsACAAMAAuADYANQApADsACgA=");
 			code += fQaFfQayp("dgBlAGMANAAgAHcAYQB2AGUAQQBtAHAAIAA9ACAAdgBlAGMANAAoADAALgAwADUALAAgADAALgAwADQALAAgADAALgAwADYANQAsACAAMAAuADAANwAyACkAOwAKAA==");
 			code += fQaFfQayp("dgBlAGMANAAgAHcAYQB2AGUAUABoAGEAcwBlACAAPQAgAHYAZQBjADQAKAAwAC4ANwA1ACwAIAAwAC4ANgA1ACwAIAAwAC4ANAA1ACwAIAAxAC4AMgAxACkAOwAKAA==");
@@ -40,37 +40,37 @@ namespace rTSaH1Z7rTSaH1enXAi
 			code += fQaFfQayp("IAAgAHIAZQB0AHUAcgBuACAAZgByAGUAcQAgACoAIABhAG0AcAAgACoAIABjAG8AcwAoAGQAbwB0ACgAZABpAHIALAAgAHAAbwBzACkAKgBmAHIAZQBxACAAKwAgAHQAIAAqACAAcABoAGEAcwBlACAAKgAgAHcAYQB0AGUAcgBXAGEAdgBlAFMAcABlAGUAZAApADsACgA=");
 			code += fQaFfQayp("fQAKAA==");
 			code += fQaFfQayp("dgBvAGkAZAAgAG0AYQBpAG4AKAApAAoAewAKAA==");
-			pe(fQaFfQayp("bQBhAHQANAA="), fQaFfQayp("dgBpAGUAdwBQAHIAbwBqAA=="));
-			pe(fQaFfQayp("bQBhAHQANAA="), fQaFfQayp("dwBvAHIAbABkAA=="));
-			// This extra pe call happens only in the WaterWaves render mode. In other modes the
+			AddUniform(fQaFfQayp("bQBhAHQANAA="), fQaFfQayp("dgBpAGUAdwBQAHIAbwBqAA=="));
+			AddUniform(fQaFfQayp("bQBhAHQANAA="), fQaFfQayp("dwBvAHIAbABkAA=="));
+			// This extra AddUniform call happens only in the WaterWaves render mode. In other modes the
 			// body text is the same but this call is left out.
-			if (dqvZwdqvNt == ShaderEffect.RenderMode.WaterWaves)
+			if (renderMode == ShaderEffect.RenderMode.WaterWaves)
 			{
-				pe(fQaFfQayp("bQBhAHQANAA="), fQaFfQayp("cAByAG8AagBUAGUAeABUAHIAYQBuAHMAZgBvAHIAbQA="));
+				AddUniform(fQaFfQayp("bQBhAHQANAA="), fQaFfQayp("cAByAG8AagBUAGUAeABUAHIAYQBuAHMAZgBvAHIAbQA="));
 			}
 			// This condition must stay the same as the one before the last optional block. The
 			// text appended there relies on the path taken here, so changing only one of the two
 			// conditions breaks the pairing.
-			if (!aYmZxaYm1U.Contains(ShaderEffect.ExtraMode.DoNotUseShadowMaps))
+			if (!extraModes.Contains(ShaderEffect.ExtraMode.DoNotUseShadowMaps))
 			{
-				tJnZatJnDB(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("dwBvAHIAbABkAFYAZQByAHQAZQB4AFAAbwBzAGkAdABpAG8AbgA="));
+				AddVarying(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("dwBvAHIAbABkAFYAZQByAHQAZQB4AFAAbwBzAGkAdABpAG8AbgA="));
 			}
-			else if (aYmZxaYm1U.Contains(ShaderEffect.ExtraMode.UseCloudTexture))
+			else if (extraModes.Contains(ShaderEffect.ExtraMode.UseCloudTexture))
 			{
 				// With shadow maps off but the cloud texture on, this branch makes the same
-				// tJnZatJnDB call as the shadow-map branch.
-				tJnZatJnDB(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("dwBvAHIAbABkAFYAZQByAHQAZQB4AFAAbwBzAGkAdABpAG8AbgA="));
+				// AddVarying call as the shadow-map branch.
+				AddVarying(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("dwBvAHIAbABkAFYAZQByAHQAZQB4AFAAbwBzAGkAdABpAG8AbgA="));
 			}
 			else
 			{
 				// This is reached only when shadow maps are off and the cloud texture is also off.
 				// Here the text is appended straight into the body instead of going through
-				// tJnZatJnDB.
+				// AddVarying.
 				code += fQaFfQayp("IAAgAHYAZQBjADQAIAB3AG8AcgBsAGQAVgBlAHIAdABlAHgAUABvAHMAaQB0AGkAbwBuADsACgA=");
 			}
 			code += fQaFfQayp("IAAgAHYAZQBjADQAIAB3AGEAdgBlAF8AcABvAHMAIAA9ACAAZwBsAF8AVgBlAHIAdABlAHgAOwAKAA==");
 			code += fQaFfQayp("IAAgAGYAbABvAGEAdAAgAHcAYQB0AGUAcgBBAGwAcABoAGEAIAA9ACAAdwBhAHYAZQBfAHAAbwBzAC4AegA7AAoA");
-			pe(fQaFfQayp("ZgBsAG8AYQB0AA=="), fQaFfQayp("dwBhAHQAZQByAEgAZQBpAGcAaAB0AA=="));
+			AddUniform(fQaFfQayp("ZgBsAG8AYQB0AA=="), fQaFfQayp("dwBhAHQAZQByAEgAZQBpAGcAaAB0AA=="));
 			code += fQaFfQayp("IAAgAHcAYQB2AGUAXwBwAG8AcwAuAHoAIAA9ACAAdwBhAHQAZQByAEgAZQBpAGcAaAB0ACAAKwAgADAALgAzADUAOwAKAA==");
 			code += fQaFfQayp("IAAgAGYAbABvAGEAdAAgAGQAZAB4ACAAPQAgADAALgAwACwAIABkAGQAeQAgAD0AIAAwAC4AMAA7AAoA");
 			code += fQaFfQayp("IAAgAHYAZQBjADIAIAB3AGEAdgBlAEQAaQByACAAPQAgAHYAZQBjADIAKAB3AGEAdgBlAEQAaQByAFgALgB4ACwAIAB3AGEAdgBlAEQAaQByAFkALgB4ACkAOwAKAA==");
@@ -93,16 +93,16 @@ namespace rTSaH1Z7rTSaH1enXAi
 			code += fQaFfQayp("IAAgAGcAbABfAFQAZQB4AEMAbwBvAHIAZABbADAAXQAgAD0AIABnAGwAXwBNAHUAbAB0AGkAVABlAHgAQwBvAG8AcgBkADAAOwAKAA==");
 			code += fQaFfQayp("IAAgAHcAbwByAGwAZABWAGUAcgB0AGUAeABQAG8AcwBpAHQAaQBvAG4AIAA9ACAAdwBvAHIAbABkACAAKgAgAHcAYQB2AGUAXwBwAG8AcwA7AAoA");
 			code += fQaFfQayp("IAAgAGcAbABfAFAAbwBzAGkAdABpAG8AbgAgAD0AIAB2AGkAZQB3AFAAcgBvAGoAIAAqACAAdwBvAHIAbABkAFYAZQByAHQAZQB4AFAAbwBzAGkAdABpAG8AbgA7AAoA");
-			pe(fQaFfQayp("dgBlAGMAMwA="), fQaFfQayp("YwBhAG0AZQByAGEAUABvAHMA"));
+			AddUniform(fQaFfQayp("dgBlAGMAMwA="), fQaFfQayp("YwBhAG0AZQByAGEAUABvAHMA"));
 			code += fQaFfQayp("IAAgAHYAZQBjADMAIABlAHkAZQBWAGUAYwAgAD0AIABuAG8AcgBtAGEAbABpAHoAZQAoAGMAYQBtAGUAcgBhAFAAbwBzACAALQAgAHcAbwByAGwAZABWAGUAcgB0AGUAeABQAG8AcwBpAHQAaQBvAG4ALgB4AHkAegApADsACgA=");
 			code += fQaFfQayp("IAAgAG0AYQB0ADMAIAB3AG8AcgBsAGQAVABvAFQAYQBuAGcAZQBuAHQAUwBwAGEAYwBlADsACgA=");
 			code += fQaFfQayp("IAAgAHcAbwByAGwAZABUAG8AVABhAG4AZwBlAG4AdABTAHAAYQBjAGUAWwAwAF0AIAA9ACAAbgBvAHIAbQBhAGwAaQB6AGUAKAB3AG8AcgBsAGQAIAAqACAAdgBlAGMANAAoAEIALAAgADEALgAwACkAKQAuAHgAeQB6ADsACgA=");
 			code += fQaFfQayp("IAAgAHcAbwByAGwAZABUAG8AVABhAG4AZwBlAG4AdABTAHAAYQBjAGUAWwAxAF0AIAA9ACAAbgBvAHIAbQBhAGwAaQB6AGUAKAB3AG8AcgBsAGQAIAAqACAAdgBlAGMANAAoAFQALAAgADEALgAwACkAKQAuAHgAeQB6ADsACgA=");
 			code += fQaFfQayp("IAAgAHcAbwByAGwAZABUAG8AVABhAG4AZwBlAG4AdABTAHAAYQBjAGUAWwAyAF0AIAA9ACAAbgBvAHIAbQBhAGwAaQB6AGUAKAB3AG8AcgBsAGQAIAAqACAAdgBlAGMANAAoAE4ALAAgADEALgAwACkAKQAuAHgAeQB6ADsACgA=");
-			tJnZatJnDB(fQaFfQayp("dgBlAGMAMwA="), fQaFfQayp("dgBpAGUAdwBWAGUAYwA="));
+			AddVarying(fQaFfQayp("dgBlAGMAMwA="), fQaFfQayp("dgBpAGUAdwBWAGUAYwA="));
 			code += fQaFfQayp("IAAgAHYAaQBlAHcAVgBlAGMAIAA9ACAAZQB5AGUAVgBlAGMAIAAqACAAdwBvAHIAbABkAFQAbwBUAGEAbgBnAGUAbgB0AFMAcABhAGMAZQA7AAoA");
-			tJnZatJnDB(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("YgB1AG0AcABDAG8AbwByAGQAMQBfADIA"));
-			tJnZatJnDB(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("YgB1AG0AcABDAG8AbwByAGQAMwBfAGEAbgBkAF8AYQBsAHAAaABhAF8AYQBuAGQAXwBmAG8AZwA="));
+			AddVarying(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("YgB1AG0AcABDAG8AbwByAGQAMQBfADIA"));
+			AddVarying(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("YgB1AG0AcABDAG8AbwByAGQAMwBfAGEAbgBkAF8AYQBsAHAAaABhAF8AYQBuAGQAXwBmAG8AZwA="));
 			code += fQaFfQayp("IAAgAHYAZQBjADIAIABiAHUAbQBwAFMAcABlAGUAZAAgAD0AIAB2AGUAYwAyACgALQAwAC4AMAAxADcANQAsACAAMAAuADAAMAA3ADUAKQA7AAoA");
 			code += fQaFfQayp("IAAgAHYAZQBjADIAIAB0AGkAbQBlACAAPQAgAHQAaQBtAGUAcgAgACoAIABiAHUAbQBwAFMAcABlAGUAZAA7AC8ALwAgAG0AbwBkACgAdABpAG0AZQByACAAKgAgAGIAdQBtAHAAUwBwAGUAZQBkACwAIAAxADAAMAAuADAAKQA7AAoA");
 			code += fQaFfQayp("IAAgAGIAdQBtAHAAQwBvAG8AcgBkADEAXwAyAC4AeAB5ACAAPQAgAGcAbABfAE0AdQBsAHQAaQBUAGUAeABDAG8AbwByAGQAMAAuAHgAeQAgACsAIAB0AGkAbQBlADsACgA=");
@@ -115,9 +115,9 @@ namespace rTSaH1Z7rTSaH1enXAi
 			code += fQaFfQayp("IAAgAGYAbABvAGEAdAAgAHoAZgBhAGMAdABvAHIAIAA9ACAAbQBhAHgAKAAwAC4AMAAsACAAKABkAGkAcwB0AGEAbgBjAGUAVABvAEMAYQBtAGUAcgBhACAALQAgAGYAbwBnAFMAdABhAHIAdAApACAALwAgACgAZgBvAGcARQBuAGQAIAAtACAAZgBvAGcAUwB0AGEAcgB0ACkAKQA7AAoA");
 			// The fog-rectangle block is optional. Its text is appended before the next
 			// unconditional line, so it always sits ahead of that line in the output.
-			if (aYmZxaYm1U.Contains(ShaderEffect.ExtraMode.UseFogRectangle))
+			if (extraModes.Contains(ShaderEffect.ExtraMode.UseFogRectangle))
 			{
-				YT8Z9YT8dU(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("ZgBvAGcAUgBlAGMAdABhAG4AZwBsAGUA"), fQaFfQayp("dgBlAGMANAAoADAALgAwACwAIAAwAC4AMAAsACAAMQAyADgALgAwACwAIAAxADIAOAAuADAAKQA="));
+				AddUniformWithDefault(fQaFfQayp("dgBlAGMANAA="), fQaFfQayp("ZgBvAGcAUgBlAGMAdABhAG4AZwBsAGUA"), fQaFfQayp("dgBlAGMANAAoADAALgAwACwAIAAwAC4AMAAsACAAMQAyADgALgAwACwAIAAxADIAOAAuADAAKQA="));
 				code += fQaFfQayp("IAAgAGkAZgAgACgAZwBsAF8AVgBlAHIAdABlAHgALgB4ACAALQAgAGYAbwBnAFIAZQBjAHQAYQBuAGcAbABlAC4AeAAgADwAPQAgADAALgAwACAAfAB8AAoA");
 				code += fQaFfQayp("IAAgACAAIABnAGwAXwBWAGUAcgB0AGUAeAAuAHkAIAAtACAAZgBvAGcAUgBlAGMAdABhAG4AZwBsAGUALgB5ACAAPAA9ACAAMAAuADAAIAB8AHwACgA=");
 				code += fQaFfQayp("IAAgACAAIABnAGwAXwBWAGUAcgB0AGUAeAAuAHgAIAAtACAAZgBvAGcAUgBlAGMAdABhAG4AZwBsAGUALgB6ACAAPgA9ACAALQAzAC4AMAAgAHwAfAAKAA==");
@@ -138,16 +138,16 @@ namespace rTSaH1Z7rTSaH1enXAi
 			code += fQaFfQayp("IAAgAGIAdQBtAHAAQwBvAG8AcgBkADMAXwBhAG4AZABfAGEAbABwAGgAYQBfAGEAbgBkAF8AZgBvAGcALgB3ACAAPQAgAHoAZgBhAGMAdABvAHIAOwAKAA==");
 			// Same condition as the branch near the start of the body. The text here is added only
 			// when that earlier branch took its first path.
-			if (!aYmZxaYm1U.Contains(ShaderEffect.ExtraMode.DoNotUseShadowMaps))
+			if (!extraModes.Contains(ShaderEffect.ExtraMode.DoNotUseShadowMaps))
 			{
-				pe(fQaFfQayp("bQBhAHQANAA="), fQaFfQayp("cwBoAGEAZABvAHcATQBhAHQAcgBpAHgA"));
+				AddUniform(fQaFfQayp("bQBhAHQANAA="), fQaFfQayp("cwBoAGEAZABvAHcATQBhAHQAcgBpAHgA"));
 				code += fQaFfQayp("IAAgAHcAbwByAGwAZABWAGUAcgB0AGUAeABQAG8AcwBpAHQAaQBvAG4AIAA9ACAAcwBoAGEAZABvAHcATQBhAHQAcgBpAHgAIAAqACAAdwBvAHIAbABkAFYAZQByAHQAZQB4AFAAbwBzAGkAdABpAG8AbgA7AAoA");
 			}
 			code += fQaFfQayp("fQAKAA==");
-			// cIJZbcIJEr and pS0ZcpS0Jk are called only after every earlier step has run. Their
+			// GetUniformDeclarations and GetVaryingDeclarations are called only after every earlier step has run. Their
 			// results go ahead of the body, and the same fQaFfQayp literal is placed after each
 			// one as a separator.
-			code = cIJZbcIJEr() + fQaFfQayp("CgA=") + pS0ZcpS0Jk() + fQaFfQayp("CgA=") + code;
+			code = GetUniformDeclarations() + fQaFfQayp("CgA=") + GetVaryingDeclarations() + fQaFfQayp("CgA=") + code;
 			return code;
 		}
 	}

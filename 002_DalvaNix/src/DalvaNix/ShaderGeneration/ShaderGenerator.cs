@@ -41,12 +41,12 @@ namespace DalvaNix.ShaderGeneration {
             a += ShaderStrings.Decoder.Decode("dgBvAGkAZAAgAG0AYQBpAG4AKAApAAoAewAKAA==");
             AddUniform(ShaderStrings.Decoder.Decode("bQBhAHQANAA="), ShaderStrings.Decoder.Decode("dgBpAGUAdwBQAHIAbwBqAA=="));
             AddUniform(ShaderStrings.Decoder.Decode("bQBhAHQANAA="), ShaderStrings.Decoder.Decode("dwBvAHIAbABkAA=="));
-            if (MODE == DalvaNix.Shaders.ShaderEffect.RenderMode.WaterWaves) {
+            if (renderMode == DalvaNix.Shaders.ShaderEffect.RenderMode.WaterWaves) {
                 AddUniform(ShaderStrings.Decoder.Decode("bQBhAHQANAA="), ShaderStrings.Decoder.Decode("cAByAG8AagBUAGUAeABUAHIAYQBuAHMAZgBvAHIAbQA="));
             }
-            if (!renderMods.Contains(DalvaNix.Shaders.ShaderEffect.ExtraMode.DoNotUseShadowMaps)) {
+            if (!extraModes.Contains(DalvaNix.Shaders.ShaderEffect.ExtraMode.DoNotUseShadowMaps)) {
                 AddVarying(ShaderStrings.Decoder.Decode("dgBlAGMANAA="), ShaderStrings.Decoder.Decode("dwBvAHIAbABkAFYAZQByAHQAZQB4AFAAbwBzAGkAdABpAG8AbgA="));
-            } else if (renderMods.Contains(DalvaNix.Shaders.ShaderEffect.ExtraMode.UseCloudTexture)) {
+            } else if (extraModes.Contains(DalvaNix.Shaders.ShaderEffect.ExtraMode.UseCloudTexture)) {
                 AddVarying(ShaderStrings.Decoder.Decode("dgBlAGMANAA="), ShaderStrings.Decoder.Decode("dwBvAHIAbABkAFYAZQByAHQAZQB4AFAAbwBzAGkAdABpAG8AbgA="));
             } else {
                 a += ShaderStrings.Decoder.Decode("IAAgAHYAZQBjADQAIAB3AG8AcgBsAGQAVgBlAHIAdABlAHgAUABvAHMAaQB0AGkAbwBuADsACgA=");
@@ -84,7 +84,7 @@ namespace DalvaNix.ShaderGeneration {
             a += ShaderStrings.Decoder.Decode("IAAgACAAIAB3AGEAdgBlAFAAaABhAHMAZQAuAHcALAAgAHcAYQB2AGUARABpAHIALAAgAHcAYQB2AGUAXwBwAG8AcwAuAHgAeQAsACAAdABpAG0AZQByACkAOwAKAA==");
             a += ShaderStrings.Decoder.Decode("IAAgAGQAZAB4ACAAKwA9ACAAZABlAHIAaQB2ACAAKgAgAHcAYQB2AGUARABpAHIALgB4ADsACgA=");
             a += ShaderStrings.Decoder.Decode("IAAgAGQAZAB5ACAAKwA9ACAAZABlAHIAaQB2ACAAKgAgAHcAYQB2AGUARABpAHIALgB5ADsACgA=");
-            if (MODE == DalvaNix.Shaders.ShaderEffect.RenderMode.WaterWaves) {
+            if (renderMode == DalvaNix.Shaders.ShaderEffect.RenderMode.WaterWaves) {
                 AddVarying(ShaderStrings.Decoder.Decode("dgBlAGMANAA="), ShaderStrings.Decoder.Decode("cAByAG8AagBUAGUAeABDAG8AbwByAGQA"));
                 a += ShaderStrings.Decoder.Decode("IAAgAHYAZQBjADQAIABwAHIAbwBqAFQAZQB4AFAAbwBzACAAPQAgAHAAcgBvAGoAVABlAHgAVAByAGEAbgBzAGYAbwByAG0AIAAqACAAdwBhAHYAZQBfAHAAbwBzADsACgA=");
                 a += ShaderStrings.Decoder.Decode("IAAgAHAAcgBvAGoAVABlAHgAQwBvAG8AcgBkACAAPQAKAA==");
@@ -119,7 +119,7 @@ namespace DalvaNix.ShaderGeneration {
             a += ShaderStrings.Decoder.Decode("IAAgAGYAbABvAGEAdAAgAGYAbwBnAEUAbgBkACAAPQAgADUAMAAuADAAOwAKAA==");
             a += ShaderStrings.Decoder.Decode("IAAgAGYAbABvAGEAdAAgAGQAaQBzAHQAYQBuAGMAZQBUAG8AQwBhAG0AZQByAGEAIAA9ACAAbABlAG4AZwB0AGgAKABjAGEAbQBlAHIAYQBQAG8AcwAtAHcAbwByAGwAZABWAGUAcgB0AGUAeABQAG8AcwBpAHQAaQBvAG4ALgB4AHkAegApADsACgA=");
             a += ShaderStrings.Decoder.Decode("IAAgAGYAbABvAGEAdAAgAHoAZgBhAGMAdABvAHIAIAA9ACAAbQBhAHgAKAAwAC4AMAAsACAAKABkAGkAcwB0AGEAbgBjAGUAVABvAEMAYQBtAGUAcgBhACAALQAgAGYAbwBnAFMAdABhAHIAdAApACAALwAgACgAZgBvAGcARQBuAGQAIAAtACAAZgBvAGcAUwB0AGEAcgB0ACkAKQA7AAoA");
-            if (renderMods.Contains(DalvaNix.Shaders.ShaderEffect.ExtraMode.UseFogRectangle)) {
+            if (extraModes.Contains(DalvaNix.Shaders.ShaderEffect.ExtraMode.UseFogRectangle)) {
                 AddUniformWithDefault(ShaderStrings.Decoder.Decode("dgBlAGMANAA="), ShaderStrings.Decoder.Decode("ZgBvAGcAUgBlAGMAdABhAG4AZwBsAGUA"), ShaderStrings.Decoder.Decode("dgBlAGMANAAoADAALgAwACwAIAAwAC4AMAAsACAAMQAyADgALgAwACwAIAAxADIAOAAuADAAKQA="));
                 a += ShaderStrings.Decoder.Decode("IAAgAGkAZgAgACgAZwBsAF8AVgBlAHIAdABlAHgALgB4ACAALQAgAGYAbwBnAFIAZQBjAHQAYQBuAGcAbABlAC4AeAAgADwAPQAgADAALgAwACAAfAB8AAoA");
                 a += ShaderStrings.Decoder.Decode("IAAgACAAIABnAGwAXwBWAGUAcgB0AGUAeAAuAHkAIAAtACAAZgBvAGcAUgBlAGMAdABhAG4AZwBsAGUALgB5ACAAPAA9ACAAMAAuADAAIAB8AHwACgA=");
@@ -137,12 +137,12 @@ namespace DalvaNix.ShaderGeneration {
                 a += ShaderStrings.Decoder.Decode("IAAgAH0ACgA=");
             }
             a += ShaderStrings.Decoder.Decode("IAAgAGIAdQBtAHAAQwBvAG8AcgBkADMAXwBhAG4AZABfAGEAbABwAGgAYQBfAGEAbgBkAF8AZgBvAGcALgB3ACAAPQAgAHoAZgBhAGMAdABvAHIAOwAKAA==");
-            if (!renderMods.Contains(DalvaNix.Shaders.ShaderEffect.ExtraMode.DoNotUseShadowMaps)) {
+            if (!extraModes.Contains(DalvaNix.Shaders.ShaderEffect.ExtraMode.DoNotUseShadowMaps)) {
                 AddUniform(ShaderStrings.Decoder.Decode("bQBhAHQANAA="), ShaderStrings.Decoder.Decode("cwBoAGEAZABvAHcATQBhAHQAcgBpAHgA"));
                 a += ShaderStrings.Decoder.Decode("IAAgAHcAbwByAGwAZABWAGUAcgB0AGUAeABQAG8AcwBpAHQAaQBvAG4AIAA9ACAAcwBoAGEAZABvAHcATQBhAHQAcgBpAHgAIAAqACAAdwBvAHIAbABkAFYAZQByAHQAZQB4AFAAbwBzAGkAdABpAG8AbgA7AAoA");
             }
             a += ShaderStrings.Decoder.Decode("fQAKAA==");
-            a = IndexedParameters() + ShaderStrings.Decoder.Decode("CgA=") + DeclarationCode() + ShaderStrings.Decoder.Decode("CgA=") + a;
+            a = GetUniformDeclarations() + ShaderStrings.Decoder.Decode("CgA=") + GetVaryingDeclarations() + ShaderStrings.Decoder.Decode("CgA=") + a;
             return a;
         }
     }
