@@ -113,7 +113,7 @@ namespace DalvaNix.Gui
 					currentValue = minimum;
 				else if (currentValue > maximum)
 					currentValue = maximum;
-				if (prevValue != value && ChangedValue != null)
+				if (prevValue != currentValue && ChangedValue != null)
 					ChangedValue (this);
 			}
 		}

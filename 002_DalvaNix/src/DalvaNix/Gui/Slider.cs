@@ -285,6 +285,7 @@ namespace DalvaNix.Gui
             knobValuesInPixels[i] = size * i;
          }
 
+         sliderModel.Value = sliderModel.Value; // into the bounds, which may have changed
          UpdateKnobButtonPos();
       }
 
@@ -346,7 +347,7 @@ namespace DalvaNix.Gui
                }
             }
 
-            sliderModel.Value = value;
+            sliderModel.Value = value + sliderModel.Minimum;
 
             pos = (int)(pos - knobValuesInPixels[value]);
             sliderModel.Extent = pos;
@@ -401,7 +402,7 @@ namespace DalvaNix.Gui
             default:
                {
                   float size = (float)knobButton.Width;
-                  knobButton.WishRect.Left = knobValuesInPixels[sliderModel.Value] + sliderModel.Extent;
+                  knobButton.WishRect.Left = knobValuesInPixels[sliderModel.Value - sliderModel.Minimum] + sliderModel.Extent;
                   knobButton.WishRect.Width = size;
 
                   if (knobButton.WishRect.Left < remainingClientRect.Left ||
@@ -416,7 +417,7 @@ namespace DalvaNix.Gui
             case OrientationClass.OrientationEnum.Vertical:
                {
                   float size = (float)knobButton.Height;
-                  knobButton.WishRect.Top = knobValuesInPixels[sliderModel.Value] + sliderModel.Extent;
+                  knobButton.WishRect.Top = knobValuesInPixels[sliderModel.Value - sliderModel.Minimum] + sliderModel.Extent;
                   knobButton.WishRect.Height = size;
 
                   if (knobButton.WishRect.Left < remainingClientRect.Left ||

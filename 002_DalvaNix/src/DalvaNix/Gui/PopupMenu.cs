@@ -1,0 +1,9 @@
+namespace DalvaNix.Gui
+{
+    /// <summary>
+    /// Named by the list and menu events of EventClass.
+    /// </summary>
+    public class PopupMenu
+    {
+    }
+}
