@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Runtime;
 
-using X = h.Vupjnk3CVupjnk8Kqeo;
+using X = h.WaveNative;
 
 using DalvaNix.Graphic;
 using DalvaNix.Helpers;
@@ -23,7 +23,7 @@ namespace uTyLNu3huTyLNuASbB3
 
         public WaveOutBuffer NextBuffer;
         private nint deviceHandle;
-        private X.vv4mWq36vv4mWqE12Wx header;
+        private X.WaveHeader header;
         private byte[] data;
         private GCHandle headerHandle;
         private GCHandle dataHandle;
@@ -37,39 +37,39 @@ namespace uTyLNu3huTyLNuASbB3
             headerHandle = GCHandle.Alloc(header, GCHandleType.Pinned);
             // A normal GCHandle to this instance is stored in the header, so OnDone can find the
             // buffer from the header alone.
-            header.cwS3bcwScv = (nint)GCHandle.Alloc(this);
+            header.User = (nint)GCHandle.Alloc(this);
             data = new byte[size];
             // The data is pinned so the address given to the device stays fixed while it plays.
             dataHandle = GCHandle.Alloc(data, GCHandleType.Pinned);
 
-            header.df = dataHandle.AddrOfPinnedObject();
-            header.dg = size;
+            header.Data = dataHandle.AddrOfPinnedObject();
+            header.BufferLength = size;
 
-            X.mpE3EmpEE8(X.sWB3GsWBTN(deviceHandle, ref header,
+            X.ThrowOnError(X.WaveOutPrepareHeader(deviceHandle, ref header,
                 Marshal.SizeOf(header)));
         }
 
         public int Length
         {
-            get { return header.dg; }
+            get { return header.BufferLength; }
         }
 
         public nint Pointer
         {
-            get { return header.df; }
+            get { return header.Data; }
         }
 
         /// <summary>
         /// Native callback. Only done messages are handled, and any exception is dropped so that
         /// none propagates out of the callback.
         /// </summary>
-        internal static void OnDone(nint handle, int message, int instance, ref X.vv4mWq36vv4mWqE12Wx waveHeader, int reserved)
+        internal static void OnDone(nint handle, int message, int instance, ref X.WaveHeader waveHeader, int reserved)
         {
             if (message == MM_WOM_DONE)
             {
                 try
                 {
-                    GCHandle bufferHandle = (GCHandle)waveHeader.cwS3bcwScv;
+                    GCHandle bufferHandle = (GCHandle)waveHeader.User;
                     WaveOutBuffer buffer = (WaveOutBuffer)bufferHandle.Target;
                     buffer.SignalCompleted();
                 }
@@ -88,14 +88,14 @@ namespace uTyLNu3huTyLNuASbB3
         {
             try
             {
-                // A zero df marks the header as already released, so Dispose can run from both the
+                // A zero Data marks the header as already released, so Dispose can run from both the
                 // finalizer and an explicit call.
-                if (header.df != IntPtr.Zero)
+                if (header.Data != IntPtr.Zero)
                 {
-                    X.NPF3HNPFaJ(deviceHandle, ref header,
+                    X.WaveOutUnprepareHeader(deviceHandle, ref header,
                         Marshal.SizeOf(header));
                     headerHandle.Free();
-                    header.df = IntPtr.Zero;
+                    header.Data = IntPtr.Zero;
                 }
                 if (playEvent != null)
                 {
@@ -123,7 +123,7 @@ namespace uTyLNu3huTyLNuASbB3
             {
                 playEvent.Reset();
                 // isPlaying is true only when the native write returns zero.
-                isPlaying = (X.a483Ia48rP(deviceHandle, ref header,
+                isPlaying = (X.WaveOutWrite(deviceHandle, ref header,
                     Marshal.SizeOf(header)) == 0);
                 return isPlaying;
             }
