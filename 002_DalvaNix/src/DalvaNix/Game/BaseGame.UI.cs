@@ -1,4 +1,6 @@
+using System;
 using DalvaNix.Graphic;
+using DalvaNix.Helpers;
 
 namespace DalvaNix.Game
 {
@@ -34,6 +36,38 @@ namespace DalvaNix.Game
                     OpenGL.OpenGL.glVertex2i(left + charWidth, y + textHeight);
                     OpenGL.OpenGL.glVertex2i(left, y + textHeight);
                 }
+                OpenGL.OpenGL.glEnd();
+            }
+
+            /// <summary>
+            /// An edit box's text from (x, y), as much as fits in width (scrolled to keep the cursor in
+            /// view while it has the focus); with the focus also the selection behind the text and the
+            /// cursor, a line before the character at cursorPos.
+            /// </summary>
+            public static void HandleEditBox(int x, int y, string text, int cursorPos, int selPos, int width, bool hasFocus)
+            {
+                cursorPos = MathHelper.Clamp(cursorPos, 0, text.Length);
+                selPos = MathHelper.Clamp(selPos, 0, text.Length);
+                int fit = width / charWidth;
+                int first = hasFocus ? Math.Max(0, cursorPos - fit) : 0;
+                int selStart = Math.Max(Math.Min(cursorPos, selPos) - first, 0);
+                int selStop = Math.Min(Math.Max(cursorPos, selPos) - first, fit);
+                if (hasFocus && selStop > selStart)
+                    DrawRect(x + selStart * charWidth, y, x + selStop * charWidth, Color.Blue);
+                WriteText(x, y, text.Substring(first, Math.Min(fit, text.Length - first)), Color.White);
+                if (hasFocus)
+                    DrawRect(x + (cursorPos - first) * charWidth, y, x + (cursorPos - first) * charWidth + 1, Color.White);
+            }
+
+            // a box one text line high
+            private static void DrawRect(int left, int top, int right, Color color)
+            {
+                OpenGL.OpenGL.glColor4ub(color.R, color.G, color.B, color.A);
+                OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
+                OpenGL.OpenGL.glVertex2i(left, top);
+                OpenGL.OpenGL.glVertex2i(right, top);
+                OpenGL.OpenGL.glVertex2i(right, top + textHeight);
+                OpenGL.OpenGL.glVertex2i(left, top + textHeight);
                 OpenGL.OpenGL.glEnd();
             }
         }

@@ -107,6 +107,7 @@ namespace DalvaNix.Gui
 				if (this.HasFocus && editable) {
 					KeyboardHelper.currentInput = text;
 					KeyboardHelper.currentInputPosition = text.Length;
+					KeyboardHelper.selectionPosition = text.Length;
 				}
 			}
 		}

@@ -1,10 +1,11 @@
 namespace DalvaNix.Gui
 {
     using DalvaNix.Graphic;
+    using DalvaNix.Helpers;
 
     /// <summary>
     /// The root component the engine puts on screen. Each frame the engine hands it the pointer
-    /// (HandleMouse) and draws it (RootDraw).
+    /// (HandleMouse), the keys (HandleKeyboard) and draws it (RootDraw).
     /// </summary>
     public class Window : Component
     {
@@ -19,6 +20,16 @@ namespace DalvaNix.Gui
         public void HandleMouse(Point position, bool leftButtonDown)
         {
             HandleRootMouse(position, leftButtonDown);
+        }
+
+        /// <summary>
+        /// Once a frame, after the frame's keys reached Input: the focused component takes them
+        /// (UpdateEvent); keys nothing took are dropped.
+        /// </summary>
+        public void HandleKeyboard()
+        {
+            if (focusedComponent != null) focusedComponent.UpdateEvent();
+            Input.Clear();
         }
     }
 }

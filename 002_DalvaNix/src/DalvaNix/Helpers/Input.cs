@@ -31,6 +31,11 @@ namespace DalvaNix.Helpers
                 keys.Enqueue(key);
         }
 
+        public static void Clear()
+        {
+            keys.Clear();
+        }
+
         /// <summary>
         /// Applies the keys received since the last call to text and KeyboardHelper's state; true when
         /// the text changed.
