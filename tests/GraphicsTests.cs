@@ -11,18 +11,6 @@ using Point = DalvaNix.Graphic.Point;
 [Collection("OpenGL32 log")]
 public class GraphicsLine2DTests
 {
-    // Runs draw with the stand-in logging into a fresh file and returns the logged lines.
-    static string[] GLLog(Action draw)
-    {
-        string log = Path.GetTempFileName();
-        Environment.SetEnvironmentVariable("OPENGL32_LOG", log);
-        try { draw(); }
-        finally { Environment.SetEnvironmentVariable("OPENGL32_LOG", null); }
-        string[] lines = File.ReadAllLines(log);
-        File.Delete(log);
-        return lines;
-    }
-
     static string[] Vertices(string[] log)
     {
         return log.Where(l => l.StartsWith("glVertex2i")).ToArray();
@@ -31,7 +19,7 @@ public class GraphicsLine2DTests
     [Fact]
     public void LinesQueuedThenRenderedOnce()
     {
-        string[] log = GLLog(() =>
+        string[] log = RendererLog.Lines(() =>
         {
             Line2D.Render(new Point(1, 2), new Point(30, 40), Color.Blue);
             RenderManager2D.Render();
@@ -41,7 +29,7 @@ public class GraphicsLine2DTests
         Assert.Equal("glColor4ub(0, 0, 255, 255)", log[begin - 1]);
         Assert.Equal(new[] { "glVertex2i(1, 2)", "glVertex2i(30, 40)", "glEnd()" }, log.Skip(begin + 1).ToArray());
 
-        log = GLLog(() =>
+        log = RendererLog.Lines(() =>
         {
             Line2D.RenderStrippedLine(new Point(10, 7), new Point(30, 7), Color.White, 5, 3, 0);
             RenderManager2D.Render();
@@ -49,7 +37,7 @@ public class GraphicsLine2DTests
         Assert.Equal(new[] { "glVertex2i(10, 7)", "glVertex2i(15, 7)", "glVertex2i(18, 7)", "glVertex2i(23, 7)",
             "glVertex2i(26, 7)", "glVertex2i(30, 7)" }, Vertices(log));
 
-        log = GLLog(RenderManager2D.Render);
+        log = RendererLog.Lines(RenderManager2D.Render);
         Assert.DoesNotContain("glBegin(1)", log);
     }
 
@@ -57,7 +45,7 @@ public class GraphicsLine2DTests
     public void StripesFollowAnimationPositionAndLineDirection()
     {
         // (distance + 6) mod 8 < 5 is a stripe: pixels 2..7, 10..15 and 18..20 of the line.
-        string[] log = GLLog(() =>
+        string[] log = RendererLog.Lines(() =>
         {
             Line2D.RenderStrippedLine(new Point(0, 20), new Point(0, 0), Color.White, 5, 3, 6);
             RenderManager2D.Render();

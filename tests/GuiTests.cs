@@ -38,12 +38,7 @@ public class GuiTests
     // the textured quads draw logged, as "left,top,right,bottom from u,v" (u,v: the first texture coordinate)
     static string[] DrawnQuads(Action draw)
     {
-        string log = Path.GetTempFileName();
-        Environment.SetEnvironmentVariable("OPENGL32_LOG", log);
-        try { draw(); }
-        finally { Environment.SetEnvironmentVariable("OPENGL32_LOG", null); }
-        string text = File.ReadAllText(log);
-        File.Delete(log);
+        string text = RendererLog.Capture(draw);
         return Regex.Matches(text, @"glBegin\(7\)\nglTexCoord2f\((\S+), (\S+)\)\nglVertex2i\((\S+), (\S+)\)\n(?:.*\n){3}glVertex2i\((\S+), (\S+)\)")
             .Cast<Match>().Select(m => $"{m.Groups[3]},{m.Groups[4]},{m.Groups[5]},{m.Groups[6]} from {m.Groups[1]},{m.Groups[2]}").ToArray();
     }

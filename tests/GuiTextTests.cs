@@ -31,17 +31,6 @@ public class GuiTextTests
         w.HandleMouse(new Point(x, y), false);
     }
 
-    static string GLLog(Action draw)
-    {
-        string log = Path.GetTempFileName();
-        Environment.SetEnvironmentVariable("OPENGL32_LOG", log);
-        try { draw(); }
-        finally { Environment.SetEnvironmentVariable("OPENGL32_LOG", null); }
-        string text = File.ReadAllText(log);
-        File.Delete(log);
-        return text;
-    }
-
     [Fact]
     public void EditField_ClickFocusesTypingEditsAndDrawsCursor()
     {
@@ -67,7 +56,7 @@ public class GuiTextTests
         Assert.Equal(new[] { 5, 5 }, new[] { field.SelStart, field.SelStop });
         // 8 x 16 cells from 5 px right of the field and centred in its 19 px; the cursor after the fifth
         string cursor = "glVertex2i(55, 11)\nglVertex2i(56, 11)\nglVertex2i(56, 27)\nglVertex2i(55, 27)";
-        string log = GLLog(w.RootDraw);
+        string log = RendererLog.Capture(w.RootDraw);
         Assert.Contains("glBegin(7)\nglVertex2i(15, 11)\nglVertex2i(23, 11)\nglVertex2i(23, 27)\nglVertex2i(15, 27)", log);
         Assert.Contains("glVertex2i(47, 11)\nglVertex2i(55, 11)\nglVertex2i(55, 27)\nglVertex2i(47, 27)\nglEnd()", log);
         Assert.Contains(cursor, log);
@@ -76,7 +65,7 @@ public class GuiTextTests
         w.HandleMouse(new Point(50, 20), true);
         w.HandleMouse(new Point(300, 300), false);
         Assert.Null(Component.focusedComponent);
-        Assert.DoesNotContain(cursor, GLLog(w.RootDraw));
+        Assert.DoesNotContain(cursor, RendererLog.Capture(w.RootDraw));
         Type(w, 'q');
         Click(w, 50, 50);
         Assert.Null(Component.focusedComponent);
@@ -97,7 +86,7 @@ public class GuiTextTests
         Assert.Equal("Map", combo.Title);
         Assert.Equal(Component.AlignEnum.Left, label.Align);
         Assert.Equal(24f, combo.Childs[1].ScreenCoordinates.Left);
-        Assert.Contains("glColor4ub(255, 200, 128, 255)\nglBegin(7)\nglVertex2i(0, 2)", GLLog(w.RootDraw));
+        Assert.Contains("glColor4ub(255, 200, 128, 255)\nglBegin(7)\nglVertex2i(0, 2)", RendererLog.Capture(w.RootDraw));
 
         combo.Model.Add("one");
         combo.Model.Add("two");
@@ -121,12 +110,12 @@ public class GuiTextTests
     public void EditBox_FocusScrollsToTheCursorAndDrawsTheVisibleSelection()
     {
         // four cells fit: with the cursor at 6 the box shows "cdef", selection 2..6 in blue behind them
-        string log = GLLog(() => DalvaNix.Game.BaseGame.UI.HandleEditBox(0, 0, "abcdefgh", 6, 2, 32, true));
+        string log = RendererLog.Capture(() => DalvaNix.Game.BaseGame.UI.HandleEditBox(0, 0, "abcdefgh", 6, 2, 32, true));
         Assert.Equal(new[] { "glColor4ub(0, 0, 255, 255)", "glBegin(7)", "glVertex2i(0, 0)", "glVertex2i(32, 0)" },
             log.Split('\n').Take(4));
         Assert.Equal(4 + 16 + 4, log.Split('\n').Count(l => l.StartsWith("glVertex2i")));
         Assert.EndsWith("glVertex2i(32, 0)\nglVertex2i(33, 0)\nglVertex2i(33, 16)\nglVertex2i(32, 16)\nglEnd()\n", log);
-        log = GLLog(() => DalvaNix.Game.BaseGame.UI.HandleEditBox(0, 0, "abcdefgh", 6, 2, 32, false));
+        log = RendererLog.Capture(() => DalvaNix.Game.BaseGame.UI.HandleEditBox(0, 0, "abcdefgh", 6, 2, 32, false));
         Assert.StartsWith("glColor4ub(255, 255, 255, 255)\nglBegin(7)\nglVertex2i(0, 0)", log);
         Assert.Equal(16, log.Split('\n').Count(l => l.StartsWith("glVertex2i")));
     }

@@ -110,42 +110,33 @@ public class ModelTests
     [Fact]
     public void OnScreen_DrawsCubeIntoRectangle_ClearEmpties_OBBsDrawBoxEdges()
     {
-        string log = Path.GetTempFileName();
-        Environment.SetEnvironmentVariable("OPENGL32_LOG", log);
-        try
+        Geometry geometry = Load(CubeFile());
+        string[] lines = RendererLog.Lines(() =>
         {
-            Geometry geometry = Load(CubeFile());
             GeometryRenderOnScreenManager.Add(geometry, new Rectangle(10, 20, 100, 50));
             GeometryRenderOnScreenManager.Render();
             GeometryRenderOnScreenManager.Render(); // the list is empty now
-            string[] lines = File.ReadAllLines(log);
-            int viewport = Array.IndexOf(lines, "glViewport(10, " + (BaseGame.Height - 70) + ", 100, 50)");
-            int begin = Array.IndexOf(lines, "glBegin(4)"), end = Array.IndexOf(lines, "glEnd()", begin);
-            Assert.True(viewport >= 0 && viewport < begin);
-            Assert.Equal(36, lines.Skip(begin).Take(end - begin).Count(l => l.StartsWith("glVertex3f(")));
-            Assert.Single(lines, "glBegin(4)");
+        });
+        int viewport = Array.IndexOf(lines, "glViewport(10, " + (BaseGame.Height - 70) + ", 100, 50)");
+        int begin = Array.IndexOf(lines, "glBegin(4)"), end = Array.IndexOf(lines, "glEnd()", begin);
+        Assert.True(viewport >= 0 && viewport < begin);
+        Assert.Equal(36, lines.Skip(begin).Take(end - begin).Count(l => l.StartsWith("glVertex3f(")));
+        Assert.Single(lines, "glBegin(4)");
 
-            File.WriteAllText(log, "");
+        Assert.DoesNotContain("glBegin(4)", RendererLog.Lines(() =>
+        {
             GeometryRenderOnScreenManager.Add(geometry, new Rectangle(10, 20, 100, 50));
             GeometryRenderOnScreenManager.Clear();
             GeometryRenderOnScreenManager.Render();
-            Assert.DoesNotContain("glBegin(4)", File.ReadAllLines(log));
+        }));
 
-            File.WriteAllText(log, "");
-            geometry.rootNode.RenderOBBs(Matrix.Identity);
-            float[][] corners = File.ReadAllLines(log).Where(l => l.StartsWith("glVertex3f(")).Select(l =>
-                l.Substring(11).TrimEnd(')').Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToArray();
-            Assert.Equal(24, corners.Length);
-            Assert.All(corners, c => Assert.All(c, v => Assert.Equal(1, Math.Abs(v))));
-            for (int i = 0; i < 24; i += 2) // each edge runs along one axis
-                Assert.Equal(1, Enumerable.Range(0, 3).Count(k => corners[i][k] != corners[i + 1][k]));
-            Assert.Equal(12, Enumerable.Range(0, 12).Select(i => string.Join(",", corners[2 * i].Concat(corners[2 * i + 1]))).Distinct().Count());
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("OPENGL32_LOG", null);
-            File.Delete(log);
-        }
+        float[][] corners = RendererLog.Lines(() => geometry.rootNode.RenderOBBs(Matrix.Identity)).Where(l => l.StartsWith("glVertex3f(")).Select(l =>
+            l.Substring(11).TrimEnd(')').Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToArray();
+        Assert.Equal(24, corners.Length);
+        Assert.All(corners, c => Assert.All(c, v => Assert.Equal(1, Math.Abs(v))));
+        for (int i = 0; i < 24; i += 2) // each edge runs along one axis
+            Assert.Equal(1, Enumerable.Range(0, 3).Count(k => corners[i][k] != corners[i + 1][k]));
+        Assert.Equal(12, Enumerable.Range(0, 12).Select(i => string.Join(",", corners[2 * i].Concat(corners[2 * i + 1]))).Distinct().Count());
     }
 }
 
