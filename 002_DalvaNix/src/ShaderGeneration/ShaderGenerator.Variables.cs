@@ -33,21 +33,38 @@ namespace DalvaNix.ShaderGeneration
             return new[] { vertexShader, water ? pg() : GetFragmentShaderCode() };
         }
 
-        void AddUniform(string type, string name) => Add(new ShaderVariable("uniform " + type, name));
+        void AddUniform(string type, string name)
+        {
+            Add(new ShaderVariable("uniform " + type, name));
+        }
 
-        void AddUniformWithDefault(string type, string name, string value) => Add(new ShaderVariable("uniform " + type, name, value));
+        void AddUniformWithDefault(string type, string name, string value)
+        {
+            Add(new ShaderVariable("uniform " + type, name, value));
+        }
 
-        void AddVarying(string type, string name) => Add(new ShaderVariable("varying " + type, name));
+        void AddVarying(string type, string name)
+        {
+            Add(new ShaderVariable("varying " + type, name));
+        }
 
         void Add(ShaderVariable variable)
         {
-            if (!shaderVariables.Exists(v => v.Name == variable.Name))
-                shaderVariables.Add(variable);
+            foreach (ShaderVariable declared in shaderVariables)
+                if (declared.Name == variable.Name)
+                    return;
+            shaderVariables.Add(variable);
         }
 
-        string GetUniformDeclarations() => GetDeclarations("uniform ");
+        string GetUniformDeclarations()
+        {
+            return GetDeclarations("uniform ");
+        }
 
-        string GetVaryingDeclarations() => GetDeclarations("varying ");
+        string GetVaryingDeclarations()
+        {
+            return GetDeclarations("varying ");
+        }
 
         string GetDeclarations(string qualifier)
         {

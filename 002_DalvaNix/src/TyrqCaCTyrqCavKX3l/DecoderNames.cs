@@ -4,7 +4,10 @@ namespace TyrqCaCTyrqCavKX3l
 {
     static class eht0BDBeht0BD7fRGb
     {
-        internal static string fQaFfQayp(string text) => StringDecoder.Decode(text);
+        internal static string fQaFfQayp(string text)
+        {
+            return StringDecoder.Decode(text);
+        }
     }
 }
 
@@ -12,7 +15,10 @@ namespace DalvaNix.Models.StringDecoder
 {
     static class Strings
     {
-        internal static string Decode(string text) => TyrqCaCTyrqCavKX3l.StringDecoder.Decode(text);
+        internal static string Decode(string text)
+        {
+            return TyrqCaCTyrqCavKX3l.StringDecoder.Decode(text);
+        }
     }
 }
 
@@ -22,7 +28,10 @@ namespace DalvaNix.ShaderGeneration
     {
         internal static class Decoder
         {
-            internal static string Decode(string text) => TyrqCaCTyrqCavKX3l.StringDecoder.Decode(text);
+            internal static string Decode(string text)
+            {
+                return TyrqCaCTyrqCavKX3l.StringDecoder.Decode(text);
+            }
         }
     }
 }
@@ -31,7 +40,10 @@ namespace StringEncryption
 {
     static class EncodedStrings
     {
-        internal static string Decode(string text) => TyrqCaCTyrqCavKX3l.StringDecoder.Decode(text);
+        internal static string Decode(string text)
+        {
+            return TyrqCaCTyrqCavKX3l.StringDecoder.Decode(text);
+        }
     }
 }
 
@@ -39,6 +51,9 @@ namespace DalvaNix.External
 {
     static class Functions
     {
-        internal static string DecodeString(string text) => TyrqCaCTyrqCavKX3l.StringDecoder.Decode(text);
+        internal static string DecodeString(string text)
+        {
+            return TyrqCaCTyrqCavKX3l.StringDecoder.Decode(text);
+        }
     }
 }

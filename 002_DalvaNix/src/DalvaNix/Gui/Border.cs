@@ -12,16 +12,25 @@ namespace DalvaNix.Gui
             Border
         }
 
-        public BorderTypeEnum BorderType { get; set; } = BorderTypeEnum.Border;
+        public Border()
+        {
+            BorderType = BorderTypeEnum.Border;
+            LeftTexture = new TextureData();
+            TopTexture = new TextureData();
+            RightTexture = new TextureData();
+            BottomTexture = new TextureData();
+        }
+
+        public BorderTypeEnum BorderType { get; set; }
 
         public float Left { get; set; }
         public float Top { get; set; }
         public float Right { get; set; }
         public float Bottom { get; set; }
 
-        public TextureData LeftTexture { get; set; } = new TextureData();
-        public TextureData TopTexture { get; set; } = new TextureData();
-        public TextureData RightTexture { get; set; } = new TextureData();
-        public TextureData BottomTexture { get; set; } = new TextureData();
+        public TextureData LeftTexture { get; set; }
+        public TextureData TopTexture { get; set; }
+        public TextureData RightTexture { get; set; }
+        public TextureData BottomTexture { get; set; }
     }
 }

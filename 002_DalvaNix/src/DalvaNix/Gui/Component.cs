@@ -291,7 +291,8 @@ namespace DalvaNix.Gui
 
         private static void DrawTexture(TextureData data, int state, FloatRectangle screen, CopyDrawEnum copy)
         {
-            FloatRectangle source = data[state] ?? data.NormalSourceRectangle;
+            FloatRectangle source = data[state];
+            if (source == null) source = data.NormalSourceRectangle;
             if (data.Texture == null || source == null || source.Width <= 0 || source.Height <= 0) return;
             float stepX = copy == CopyDrawEnum.None ? screen.Width : source.Width;
             float stepY = copy == CopyDrawEnum.CopyAll ? source.Height : screen.Height;

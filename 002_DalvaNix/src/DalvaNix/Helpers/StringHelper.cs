@@ -52,8 +52,11 @@ namespace DalvaNix.Helpers
         /// </summary>
         public static float[] ConvertStringToFloatArray(string text)
         {
-            return Array.ConvertAll(text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries),
-                part => float.Parse(part, System.Globalization.CultureInfo.InvariantCulture));
+            string[] parts = text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            float[] numbers = new float[parts.Length];
+            for (int i = 0; i < parts.Length; i++)
+                numbers[i] = float.Parse(parts[i], System.Globalization.CultureInfo.InvariantCulture);
+            return numbers;
         }
     }
 }

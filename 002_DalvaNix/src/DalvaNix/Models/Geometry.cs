@@ -78,9 +78,13 @@ namespace DalvaNix.Models {
     }
 
     private static void CollectMeshes(GeometryNode node, List<Mesh> meshes) {
-      foreach (Mesh mesh in node.meshList)
-        if (!meshes.Exists(m => m.name == mesh.name))
+      foreach (Mesh mesh in node.meshList) {
+        bool collected = false;
+        foreach (Mesh other in meshes)
+          collected |= other.name == mesh.name;
+        if (!collected)
           meshes.Add(mesh);
+      }
       foreach (GeometryNode childNode in node.childNodes)
         CollectMeshes(childNode, meshes);
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Xml;
 using DalvaNix.Graphic;
 using DalvaNix.Helpers;
@@ -93,8 +92,8 @@ namespace DalvaNix.Models {
           stride = Math.Max(stride, offset + 1);
           XmlElement source = elementsById[input.GetAttribute("source").Substring(1)];
           // VERTEX names the vertices element, whose inputs (POSITION and maybe more) share its offset.
-          IEnumerable<XmlElement> usedInputs = input.GetAttribute("semantic") == "VERTEX" ?
-            source.GetElementsByTagName("input").Cast<XmlElement>() : new[] { input };
+          System.Collections.IEnumerable usedInputs = input.GetAttribute("semantic") == "VERTEX" ?
+            (System.Collections.IEnumerable)source.GetElementsByTagName("input") : new[] { input };
           foreach (XmlElement used in usedInputs) {
             int kind = Array.IndexOf(Semantics, used.GetAttribute("semantic"));
             if (kind < 0)
