@@ -72,6 +72,21 @@ public class GuiTextTests
         Click(w, 50, 20);
         Type(w, Keys.End, '!');
         Assert.Equal("hello!", field.Text);
+
+        // 100 px wide: 16 characters show as 11 cells in its borders, the cursor inside the frame
+        EditField other = new EditField(w, "", 10, 70, 110, 89);
+        field.SelStart = 1;
+        field.SelStop = 3;
+        Type(w, 'Y');
+        Type(w, Keys.Left);
+        Click(w, 50, 80);
+        Type(w, "0123456789abcdef".ToCharArray().Cast<object>().ToArray());
+        Assert.Contains("glVertex2i(103, 71)\nglVertex2i(104, 71)\nglVertex2i(104, 87)\nglVertex2i(103, 87)", RendererLog.Capture(w.RootDraw));
+        // the field that gets the focus back goes on at its own cursor; each edit raised Change once
+        Click(w, 50, 20);
+        Type(w, '#');
+        Assert.Equal("h#Ylo!", field.Text);
+        Assert.Equal(5, changes);
         Component.focusedComponent = null;
     }
 

@@ -12,21 +12,27 @@ namespace DalvaNix.Gui
             Border
         }
 
-        public Border()
+        private readonly Component owner;
+        private BorderTypeEnum borderType;
+        private float left, top, right, bottom;
+
+        /// <summary>The frame of owner: a change of its type or widths lays owner's client area out anew.</summary>
+        public Border(Component owner)
         {
-            BorderType = BorderTypeEnum.Border;
+            this.owner = owner;
+            borderType = BorderTypeEnum.Border;
             LeftTexture = new TextureData();
             TopTexture = new TextureData();
             RightTexture = new TextureData();
             BottomTexture = new TextureData();
         }
 
-        public BorderTypeEnum BorderType { get; set; }
+        public BorderTypeEnum BorderType { get { return borderType; } set { borderType = value; owner.ReAlign(); } }
 
-        public float Left { get; set; }
-        public float Top { get; set; }
-        public float Right { get; set; }
-        public float Bottom { get; set; }
+        public float Left { get { return left; } set { left = value; owner.ReAlign(); } }
+        public float Top { get { return top; } set { top = value; owner.ReAlign(); } }
+        public float Right { get { return right; } set { right = value; owner.ReAlign(); } }
+        public float Bottom { get { return bottom; } set { bottom = value; owner.ReAlign(); } }
 
         public TextureData LeftTexture { get; set; }
         public TextureData TopTexture { get; set; }

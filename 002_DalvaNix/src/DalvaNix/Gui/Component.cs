@@ -50,7 +50,7 @@ namespace DalvaNix.Gui
         private List<Component> childs = new List<Component>();
         private FloatRectangle wishRect;
         private AlignEnum align;
-        private Border border = new Border();
+        private Border border;
         private TextureData textureData = new TextureData();
         private bool grayedOut, mouseOver, aligning;
 
@@ -71,6 +71,7 @@ namespace DalvaNix.Gui
         {
             this.text = text;
             this.wishRect = new FloatRectangle(left, top, right, bottom);
+            this.border = new Border(this);
             this.textureData.Texture = guiTexture;
             this.TextColor = Color.White;
             this.Visible = true;

@@ -152,8 +152,11 @@ namespace DalvaNix.Gui
 		public override void UpdateEvent ()
 		{
 			if (Input.HandleKeyboardInput (ref text))
-				if (HasChangeEvent)
-					this.OnChange (this);
+				HandleKeyboardInput ();
+			else {
+				editStart = KeyboardHelper.currentInputPosition;
+				editStop = KeyboardHelper.selectionPosition;
+			}
 		}
 		protected override void PostDraw ()
 		{
