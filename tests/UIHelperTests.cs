@@ -48,17 +48,32 @@ public class UIHelperWinFormsTests
         Assert.Equal(new Point(60, 20), panel.Controls[3].Location);
     }
 
-    [Fact]
-    public void RadioButtonsShareTheRightHalfWithOneChecked()
+    static string Checks(Control row)
     {
-        Panel panel = new Panel();
-        UIHelper.AddRadioButtons(panel, "Mode", new[] { "A", "B", "C" }, 1, new Rect(0, 0, 200, 90));
-        Assert.Equal("Mode", panel.Controls[0].Text);
-        Assert.Equal(new System.Drawing.Rectangle(0, 0, 100, 90), Bounds(panel.Controls[0]));
-        RadioButton[] radios = panel.Controls.OfType<RadioButton>().ToArray();
-        Assert.Equal(new[] { "A", "B", "C" }, radios.Select(r => r.Text));
-        Assert.Equal(new[] { false, true, false }, radios.Select(r => r.Checked));
-        Assert.Equal(new[] { 0, 30, 60 }, radios.Select(r => r.Top));
-        Assert.All(radios, r => Assert.Equal(new System.Drawing.Rectangle(100, r.Top, 100, 30), Bounds(r)));
+        string checks = "";
+        foreach (RadioButton radio in row.Controls)
+            checks += radio.Checked ? "X" : "-";
+        return checks;
+    }
+
+    [Fact]
+    public void RadioButtonRowsOnOneFormChooseIndependently()
+    {
+        using (Form form = new Form())
+        {
+            UIHelper.AddRadioButtons(form, "Ship class", new[] { "Scout", "Frigate", "Cruiser", "Carrier" }, 2, new Rect(0, 0, 200, 120));
+            UIHelper.AddRadioButtons(form, "Map size", new[] { "Small", "Large" }, 0, new Rect(0, 120, 200, 60));
+            form.Show();
+            Control ships = form.Controls[1], sizes = form.Controls[3];
+            Assert.Equal("Ship class", form.Controls[0].Text);
+            Assert.Equal(new System.Drawing.Rectangle(0, 0, 100, 120), Bounds(form.Controls[0]));
+            Assert.Equal(new System.Drawing.Rectangle(100, 120, 100, 60), Bounds(sizes));
+            Assert.Equal(new System.Drawing.Rectangle(0, 30, 100, 30), Bounds(ships.Controls[1]));
+            Assert.Equal("--X-X-", Checks(ships) + Checks(sizes));
+            ((RadioButton)ships.Controls[1]).PerformClick();
+            Assert.Equal("-X--X-", Checks(ships) + Checks(sizes));
+            ((RadioButton)sizes.Controls[1]).PerformClick();
+            Assert.Equal("-X---X", Checks(ships) + Checks(sizes));
+        }
     }
 }

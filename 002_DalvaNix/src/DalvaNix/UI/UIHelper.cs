@@ -72,9 +72,14 @@ namespace DalvaNix.UI {
 
 		public static void AddRadioButtons(Control controlWhereToAdd, string labelText, string[] optionNames, int initiallySelectedNum, DalvaNix.Graphic.Rectangle rect) {
 			controlWhereToAdd.Controls.Add(CreateLabel(labelText, rect.GetPercentRect(0f, 0f, 0.5f, 1f)));
+			DalvaNix.Graphic.Rectangle right = rect.GetPercentRect(0.5f, 0f, 1f, 1f);
+			Panel panel = new Panel();
+			panel.Location = (Point)right.Location;
+			panel.Size = (Size)right.Size;
+			controlWhereToAdd.Controls.Add(panel);
 			for (int i = 0; i < optionNames.Length; i++)
-				controlWhereToAdd.Controls.Add(CreateRadioButton(optionNames[i], i == initiallySelectedNum,
-					rect.GetPercentRect(0.5f, i / (float)optionNames.Length, 1f, (i + 1) / (float)optionNames.Length)));
+				panel.Controls.Add(CreateRadioButton(optionNames[i], i == initiallySelectedNum,
+					new DalvaNix.Graphic.Rectangle(0, 0, right.Width, right.Height).GetPercentRect(0f, i / (float)optionNames.Length, 1f, (i + 1) / (float)optionNames.Length)));
 		}
 	}
 }
