@@ -31,6 +31,7 @@ void glColor4ub(unsigned char r, unsigned char g, unsigned char b, unsigned char
 {
     gl_log("glColor4ub(%d, %d, %d, %d)", r, g, b, a);
 }
+void glBlendFunc(int sfactor, int dfactor) { gl_log("glBlendFunc(%d, %d)", sfactor, dfactor); }
 void glViewport(int x, int y, int width, int height) { gl_log("glViewport(%d, %d, %d, %d)", x, y, width, height); }
 void glClear(int mask) { gl_log("glClear(%d)", mask); }
 void glEnable(int cap) { gl_log("glEnable(%d)", cap); }

@@ -36,9 +36,8 @@ public class GuiTests
     static string Quad(FloatRectangle r) { return $"{r.Left},{r.Top},{r.Right},{r.Bottom}"; }
 
     // the textured quads draw logged, as "left,top,right,bottom from u,v" (u,v: the first texture coordinate)
-    static string[] DrawnQuads(Action draw)
+    static string[] DrawnQuads(string text)
     {
-        string text = RendererLog.Capture(draw);
         return Regex.Matches(text, @"glBegin\(7\)\nglTexCoord2f\((\S+), (\S+)\)\nglVertex2i\((\S+), (\S+)\)\n(?:.*\n){3}glVertex2i\((\S+), (\S+)\)")
             .Cast<Match>().Select(m => $"{m.Groups[3]},{m.Groups[4]},{m.Groups[5]},{m.Groups[6]} from {m.Groups[1]},{m.Groups[2]}").ToArray();
     }
@@ -71,6 +70,19 @@ public class GuiTests
         s.Maximum = 8;                                        // the value follows into the new range
         Assert.Equal(8, s.Value);
         Assert.Equal(10 + 105, s.KnobButton.ScreenCoordinates.IntPoint.X);
+
+        // the constructors set min, max, then the value, on the slider's own grid
+        Assert.Equal(50, new Slider(w, 50, 0, 100).Value);
+        Assert.Equal(5, new Slider(w, 5, 25).Value);
+        Assert.Equal(19.5f, new Slider(w, 7, 5, 25).KnobButton.WishRect.Left);  // step 2 of 20 in 195 px
+
+        // vertical: the 5 px knob dragged above the track stays on it
+        Slider v = new Slider(w, "", 300, 40, 310, 140);
+        v.Orientation.Orientation = OrientationClass.OrientationEnum.Vertical;
+        v.Value = 5;
+        Drag(w, 305, 90, 305, 10);
+        Assert.Equal(0, v.Value);
+        Assert.Equal("300,40,310,45", Quad(v.KnobButton.ScreenCoordinates));
     }
 
     [Fact]
@@ -168,10 +180,17 @@ public class GuiTests
         Assert.Equal(new[] { 200 - 1.5f * bw, 200 - 0.5f * bw, 200 + 0.5f * bw }, pages.Select(p => p.TabButton.ScreenCoordinates.Left));
         tc.TabPositions = TabControl.TabPositionsEnum.Right;
         Assert.Equal(new[] { 400 - 3 * bw, 400 - 2 * bw, 400 - bw }, pages.Select(p => p.TabButton.ScreenCoordinates.Left));
-        Assert.True(tc.RemoveTabPage(pages[2]));
-        Assert.False(tc.RemoveTabPage(pages[2]));
+        // removing the page on show: its button goes, the first page left shows
+        FloatRectangle removed = pages[1].TabButton.ScreenCoordinates;
+        Assert.True(tc.RemoveTabPage(pages[1]));
+        Assert.False(tc.RemoveTabPage(pages[1]));
         Assert.Equal(2, tc.PageCount);
-        Assert.Equal(new[] { 400 - 2 * bw, 400 - bw }, pages.Take(2).Select(p => p.TabButton.ScreenCoordinates.Left));
+        Assert.Same(pages[0], tc.VisiblePage);
+        Assert.True(pages[0].Visible);
+        Assert.Equal(new[] { 400 - 2 * bw, 400 - bw }, new[] { pages[0], pages[2] }.Select(p => p.TabButton.ScreenCoordinates.Left));
+        Click(w, removed);
+        Assert.Same(pages[0], tc.VisiblePage);
+        Assert.Equal(2, changes);
 
         // the client area's 3 px border holds the pages in; a tab button's side borders narrow its client area
         ExTabControl ex = new ExTabControl(w, 400, 0, 800, 500);
@@ -211,7 +230,11 @@ public class GuiTests
         list.OnChange += s => listChanges++;
         list[0] = a;
         list[0] = b;
-        Assert.Equal(1, listChanges);
+        list.Add(a);
+        list.Remove(a);
+        list.Remove(a);
+        list.Clear();
+        Assert.Equal(4, listChanges);
 
         FloatRectangle pressed = new FloatRectangle(0, 0, 1, 1), normal = new FloatRectangle(1, 2, 3, 4);
         TextureData data = new TextureData { PressedSourceRectangle = pressed, NormalSourceRectangle = normal };
@@ -236,7 +259,7 @@ public class GuiTests
     }
 
     [Fact]
-    public void WindowDraw_VisibleControlsInStateRectangles_HiddenPageAndContainerNot()
+    public void WindowDraw_VisibleControlsInStateRectangles_HiddenPageNot_TabClientAreaBlended()
     {
         Window w = NewWindow();
         Slider s = new Slider(w, "", 10, 10, 120, 20);
@@ -246,7 +269,8 @@ public class GuiTests
         ExButton in1 = new ExButton(p1, "A", 10, 10, 60, 30), in2 = new ExButton(p2, "B", 100, 50, 150, 70);
         w.HandleMouse(new Point(250, 20), false);            // over b: its mouse-over rectangle
 
-        string[] quads = DrawnQuads(w.RootDraw);
+        string log = RendererLog.Capture(w.RootDraw);
+        string[] quads = DrawnQuads(log);
         FloatRectangle t = p1.TabButton.ScreenCoordinates;
         Assert.Contains(Quad(s.ScreenCoordinates) + " from 0,117", quads);
         Assert.Contains(Quad(s.KnobButton.ScreenCoordinates) + " from 121,117", quads);
@@ -256,7 +280,9 @@ public class GuiTests
         Assert.Contains(Quad(new FloatRectangle(t.Left + 2, t.Top + 2, t.Right - 2, t.Bottom)) + " from 177,109", quads);
         Assert.Contains(Quad(new FloatRectangle(t.Left, t.Top, t.Left + 2, t.Bottom)) + " from 61,31", quads);
         Assert.DoesNotContain(quads, q => q.StartsWith(Quad(in2.ScreenCoordinates)));
-        // the tab client container draws only its children: not its first 69 x 51 tile
-        Assert.DoesNotContain(quads, q => q.StartsWith($"0,{t.Bottom},69,{t.Bottom + 51}"));
+        // the tab client area's tiles, blended one / one minus source alpha; others with source alpha
+        Assert.Contains($"0,{t.Bottom},69,{t.Bottom + 51} from 141,56", quads);
+        Assert.Contains("glBlendFunc(1, 771)\nglEnable(3553)\nglBindTexture(3553, 0)\nglColor4ub(255, 255, 255, 255)\nglBegin(7)\nglTexCoord2f(141, 56)", log);
+        Assert.Contains("glBlendFunc(770, 771)", log);
     }
 }

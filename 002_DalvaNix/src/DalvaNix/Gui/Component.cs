@@ -295,6 +295,8 @@ namespace DalvaNix.Gui
             FloatRectangle source = data[state];
             if (source == null) source = data.NormalSourceRectangle;
             if (data.Texture == null || source == null || source.Width <= 0 || source.Height <= 0) return;
+            DalvaNix.OpenGL.OpenGL.glBlendFunc(data.BlendMode == GLHelper.BlendModes.OneInvSrcAlpha ?
+                DalvaNix.OpenGL.AlphaSource.One : DalvaNix.OpenGL.AlphaSource.SrcAlpha, DalvaNix.OpenGL.AlphaDest.OneMinusSrcAlpha);
             float stepX = copy == CopyDrawEnum.None ? screen.Width : source.Width;
             float stepY = copy == CopyDrawEnum.CopyAll ? source.Height : screen.Height;
             for (float y = screen.Top; y < screen.Bottom; y += stepY)

@@ -61,16 +61,21 @@ namespace DalvaNix.Gui
 		public void Add (T type)
 		{
 			list.Add (type);
+			if (onChanged != null)
+				onChanged (this);
 		}
 		/// <summary>Removes an element from the list</summary>
 		public void Remove (T type)
 		{
-			list.Remove (type);
+			if (list.Remove (type) && onChanged != null)
+				onChanged (this);
 		}
 		/// <summary>Clears the whole list</summary>
 		public void Clear ()
 		{
 			list.Clear ();
+			if (onChanged != null)
+				onChanged (this);
 		}
 	}
 }

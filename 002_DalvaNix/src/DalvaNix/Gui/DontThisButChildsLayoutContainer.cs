@@ -1,18 +1,13 @@
 namespace DalvaNix.Gui
 {
     /// <summary>
-    /// A layout container that draws its children but not itself.
+    /// The layout container a TabControl holds its pages in; it draws like any component.
     /// </summary>
     public class DontThisButChildsLayoutContainer : LayoutContainer
     {
         public DontThisButChildsLayoutContainer(Component parent)
             : base(parent)
         {
-        }
-
-        protected override void Draw()
-        {
-            foreach (Component child in Childs) child.RootDraw();
         }
     }
 }

@@ -48,16 +48,16 @@ namespace DalvaNix.Gui
       public Slider(Component parent, int min, int max)
          : this(parent, (string)null, 0, 0, 200, 10)
       {
-         this.sliderModel.Minimum = min;
-         this.sliderModel.Maximum = max;
+         this.Minimum = min;
+         this.Maximum = max;
       }
 
       public Slider(Component parent, int value, int min, int max)
          : this(parent, (string)null, 0, 0, 200, 10)
       {
-         this.sliderModel.Value = value;
-         this.sliderModel.Minimum = min;
-         this.sliderModel.Maximum = max;
+         this.Minimum = min;
+         this.Maximum = max;
+         this.Value = value;
       }
 
       static Slider()
@@ -252,7 +252,7 @@ namespace DalvaNix.Gui
 
             case OrientationClass.OrientationEnum.Vertical:
                knobButton.WishRect.Width = this.ClientWidth;
-               knobButton.WishRect.Height = Slider.horizontalSliderKnobGfxRect.Height;
+               knobButton.WishRect.Height = Slider.verticalSliderKnobGfxRect.Height;
                break;
 
             default:
@@ -420,7 +420,7 @@ namespace DalvaNix.Gui
                   knobButton.WishRect.Top = knobValuesInPixels[sliderModel.Value - sliderModel.Minimum] + sliderModel.Extent;
                   knobButton.WishRect.Height = size;
 
-                  if (knobButton.WishRect.Left < remainingClientRect.Left ||
+                  if (knobButton.WishRect.Top < remainingClientRect.Top ||
                      (knobButton.WishRect.Bottom > remainingClientRect.Bottom && remainingClientRect.Height > 0 && sliderModel.Extent != 0))
                   {
                      sliderModel.Extent = 0;

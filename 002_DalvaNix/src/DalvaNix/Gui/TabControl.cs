@@ -127,6 +127,14 @@ namespace DalvaNix.Gui
 
             if (res)
             {
+                tabButtons.Childs.Remove(tabPage.TabButton);
+                clientContainer.Childs.Remove(tabPage);
+                if (visiblePage == tabPage)
+                {
+                    visiblePage = null;
+                    VisiblePage = tabPages.Count > 0 ? tabPages[0] : null;
+                }
+
                 this.clientSize.Y = 0;
                 for(int i=0; i<tabPages.Count; i++)
                 {

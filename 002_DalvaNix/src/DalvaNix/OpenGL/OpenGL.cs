@@ -15,7 +15,6 @@ namespace DalvaNix.OpenGL
         public const int GL_LINES = 0x0001;
         public const int GL_QUADS = 0x0007;
         public const int GL_DEPTH_BUFFER_BIT = 0x00000100;
-        public const int GL_COLOR_BUFFER_BIT = 0x00004000;
         public const int GL_DEPTH_TEST = 0x0B71;
         public const int GL_TEXTURE_2D = 0x0DE1;
         public const int GL_MODELVIEW = 0x1700;
@@ -31,6 +30,7 @@ namespace DalvaNix.OpenGL
         [DllImport(Library)] public static extern void glVertex2i(int x, int y);
         [DllImport(Library)] public static extern void glTexCoord2f(float s, float t);
         [DllImport(Library)] public static extern void glColor4ub(byte red, byte green, byte blue, byte alpha);
+        [DllImport(Library)] public static extern void glBlendFunc(AlphaSource sourceFactor, AlphaDest destinationFactor);
         [DllImport(Library)] public static extern void glViewport(int x, int y, int width, int height);
         [DllImport(Library)] public static extern void glClear(int mask);
         [DllImport(Library)] public static extern void glEnable(int cap);
