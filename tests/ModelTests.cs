@@ -130,7 +130,7 @@ public class ModelTests
             GeometryRenderOnScreenManager.Render();
         }));
 
-        float[][] corners = RendererLog.Lines(() => geometry.rootNode.RenderOBBs(Matrix.Identity)).Where(l => l.StartsWith("glVertex3f(")).Select(l =>
+        float[][] corners = RendererLog.Lines(() => geometry.RootNode.RenderOBBs(Matrix.Identity)).Where(l => l.StartsWith("glVertex3f(")).Select(l =>
             l.Substring(11).TrimEnd(')').Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToArray();
         Assert.Equal(24, corners.Length);
         Assert.All(corners, c => Assert.All(c, v => Assert.Equal(1, Math.Abs(v))));

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Threading;
 using d;
 using DalvaNix.Sound;
 using DalvaNix.Sound.Wave;
@@ -16,27 +19,41 @@ public class SoundTests
     // Held for as long as the tests run: the device calls it from its own thread.
     static readonly al onDone = WaveOutBuffer.OnDone;
 
-    [Fact]
-    public void Sound_WaveOutBufferPlaysForItsDurationAndIsDisposedTwice()
+    // Made and played here, so that only the heap refers to the buffer while the test collects.
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static bool Play(IntPtr device, WaveOutBuffer[] held)
     {
-        var format = new WaveFormat { wFormatTag = 1, nChannels = 1, nSamplesPerSec = 8000, nAvgBytesPerSec = 8000, nBlockAlign = 1, wBitsPerSample = 8 };
-        WaveNative.ThrowOnError(WaveNative.WaveOutOpen(out IntPtr device, -1, format, onDone, 0, WaveNative.CallbackFunction));
-        var buffer = new WaveOutBuffer(device, 2000);
+        var buffer = held[0] = new WaveOutBuffer(device, 2000);
         byte[] tone = new byte[buffer.Length];
         for (int i = 0; i < tone.Length; i++)
             tone[i] = (byte)(128 + 100 * Math.Sin(i * 2 * Math.PI * 440 / 8000));
         Marshal.Copy(tone, 0, buffer.Pointer, tone.Length);
+        return buffer.Play();
+    }
 
+    [Fact]
+    public void Sound_WaveOutBufferPlaysForItsDurationThroughCollectionsAndIsDisposedTwice()
+    {
+        var format = new WaveFormat { wFormatTag = 1, nChannels = 1, nSamplesPerSec = 8000, nAvgBytesPerSec = 8000, nBlockAlign = 1, wBitsPerSample = 8 };
+        WaveNative.ThrowOnError(WaveNative.WaveOutOpen(out IntPtr device, -1, format, onDone, 0, WaveNative.CallbackFunction));
+        var held = new WaveOutBuffer[1];
         Stopwatch clock = Stopwatch.StartNew();
-        Assert.True(buffer.Play());
-        buffer.WaitForCompletion();
+        Assert.True(Play(device, held));
+        // Allocations cause collections that move the buffer while the device holds its header.
+        var allocated = new List<byte[]>();
+        for (int collections = GC.CollectionCount(0); GC.CollectionCount(0) < collections + 4; )
+            allocated.Add(new byte[64]);
+        var buffer = held[0];
+        var waiting = new Thread(buffer.WaitForCompletion) { IsBackground = true };
+        waiting.Start();
+        Assert.True(waiting.Join(5000));
         Assert.InRange(clock.ElapsedMilliseconds, 240, 5000);
 
-        // The device marked the header done (1) besides prepared (2); Dispose unprepares it.
+        // The device marked the header done (1) besides prepared (2) where the buffer holds it; Dispose unprepares it.
         var header = typeof(WaveOutBuffer).GetField("header", BindingFlags.NonPublic | BindingFlags.Instance);
-        Assert.Equal(3, ((WaveNative.WaveHeader)header.GetValue(buffer)).Flags);
+        Assert.Equal(3, ((WaveNative.WaveHeader[])header.GetValue(buffer))[0].Flags);
         buffer.Dispose();
-        Assert.Equal(1, ((WaveNative.WaveHeader)header.GetValue(buffer)).Flags);
+        Assert.Equal(1, ((WaveNative.WaveHeader[])header.GetValue(buffer))[0].Flags);
         Assert.Equal(0L, (long)buffer.Pointer);
         buffer.Dispose();
         Assert.Equal(WaveNative.NoError, WaveNative.WaveOutClose(device));
@@ -82,10 +99,12 @@ public class SoundTests
     }
 
     [Fact]
-    public void Sound_SampleCacheRefusesNullNamesAndFindsNoUnknownName()
+    public void Sound_SampleCacheMakesAnEmptySampleOnceByName_RefusesNullNamesAndFindsNoUnknownName()
     {
         var cache = new SampleCache();
-        cache.GetOrCreateEmpty("empty");
+        Sample empty = cache.GetOrCreateEmpty("music.wav");
+        Assert.Same(empty, cache.GetOrCreateEmpty("music.wav"));
+        Assert.Same(empty, cache.Find("music.wav"));
         Assert.Null(cache.Find("unknown.wav"));
         Assert.Throws<ArgumentNullException>(() => cache.Find(null));
         Assert.Throws<ArgumentNullException>(() => cache.GetOrLoad(null));

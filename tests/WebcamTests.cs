@@ -47,6 +47,8 @@ public class WebcamTests
             loaded.Load(Path.Combine(dir, "match"));
             ReadAll(loaded, blocks);
 
+            // The second save under the name replaces the first.
+            new WebcamFile().SaveIntoCompressedFile(new CompressedFile(Path.Combine(dir, "replay.zip")), "match");
             recorded.SaveIntoCompressedFile(new CompressedFile(Path.Combine(dir, "replay.zip")), "match");
             using (ZipArchive zip = new ZipArchive(File.OpenRead(Path.Combine(dir, "replay.zip"))))
             {

@@ -28,6 +28,7 @@ namespace d
 			}
 
 			sample = new DalvaNix.Sound.Sample();
+			sample.Filename = filename;
 			samples.Add(sample);
 			return sample;
 		}

@@ -23,7 +23,7 @@ namespace uTyLNu3huTyLNuASbB3
 
         public WaveOutBuffer NextBuffer;
         private nint deviceHandle;
-        private X.WaveHeader header;
+        private X.WaveHeader[] header = new X.WaveHeader[1];
         private byte[] data;
         private GCHandle headerHandle;
         private GCHandle dataHandle;
@@ -37,26 +37,26 @@ namespace uTyLNu3huTyLNuASbB3
             headerHandle = GCHandle.Alloc(header, GCHandleType.Pinned);
             // A normal GCHandle to this instance is stored in the header, so OnDone can find the
             // buffer from the header alone.
-            header.User = (nint)GCHandle.Alloc(this);
+            header[0].User = (nint)GCHandle.Alloc(this);
             data = new byte[size];
             // The data is pinned so the address given to the device stays fixed while it plays.
             dataHandle = GCHandle.Alloc(data, GCHandleType.Pinned);
 
-            header.Data = dataHandle.AddrOfPinnedObject();
-            header.BufferLength = size;
+            header[0].Data = dataHandle.AddrOfPinnedObject();
+            header[0].BufferLength = size;
 
-            X.ThrowOnError(X.WaveOutPrepareHeader(deviceHandle, ref header,
-                Marshal.SizeOf(header)));
+            X.ThrowOnError(X.WaveOutPrepareHeader(deviceHandle, ref header[0],
+                Marshal.SizeOf(header[0])));
         }
 
         public int Length
         {
-            get { return header.BufferLength; }
+            get { return header[0].BufferLength; }
         }
 
         public nint Pointer
         {
-            get { return header.Data; }
+            get { return header[0].Data; }
         }
 
         /// <summary>
@@ -90,12 +90,12 @@ namespace uTyLNu3huTyLNuASbB3
             {
                 // A zero Data marks the header as already released, so Dispose can run from both the
                 // finalizer and an explicit call.
-                if (header.Data != IntPtr.Zero)
+                if (header[0].Data != IntPtr.Zero)
                 {
-                    X.WaveOutUnprepareHeader(deviceHandle, ref header,
-                        Marshal.SizeOf(header));
+                    X.WaveOutUnprepareHeader(deviceHandle, ref header[0],
+                        Marshal.SizeOf(header[0]));
                     headerHandle.Free();
-                    header.Data = IntPtr.Zero;
+                    header[0].Data = IntPtr.Zero;
                 }
                 if (playEvent != null)
                 {
@@ -123,8 +123,8 @@ namespace uTyLNu3huTyLNuASbB3
             {
                 playEvent.Reset();
                 // isPlaying is true only when the native write returns zero.
-                isPlaying = (X.WaveOutWrite(deviceHandle, ref header,
-                    Marshal.SizeOf(header)) == 0);
+                isPlaying = (X.WaveOutWrite(deviceHandle, ref header[0],
+                    Marshal.SizeOf(header[0])) == 0);
                 return isPlaying;
             }
         }

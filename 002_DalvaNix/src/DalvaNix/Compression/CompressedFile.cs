@@ -21,8 +21,13 @@ namespace DalvaNix.Compression
         public void SaveMemoryStreamIntoZip(MemoryStream stream, string name)
         {
             using (ZipArchive zip = new ZipArchive(File.Open(path, FileMode.OpenOrCreate), ZipArchiveMode.Update))
-            using (Stream entry = zip.CreateEntry(name).Open())
-                stream.WriteTo(entry);
+            {
+                ZipArchiveEntry old = zip.GetEntry(name);
+                if (old != null)
+                    old.Delete();
+                using (Stream entry = zip.CreateEntry(name).Open())
+                    stream.WriteTo(entry);
+            }
         }
     }
 }

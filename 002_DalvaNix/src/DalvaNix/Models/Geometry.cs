@@ -22,6 +22,10 @@ namespace DalvaNix.Models {
       get { return loaded; }
     }
 
+    public GeometryNode RootNode {
+      get { return rootNode; }
+    }
+
     public void Load(string filename) {
       name = Path.GetFileNameWithoutExtension(filename);
       if (Path.GetExtension(filename).ToLowerInvariant() == ".dae")

@@ -17,7 +17,7 @@ namespace DalvaNix.Sound
         /// </summary>
         public DateTime LastPlayedTime = DateTime.MinValue;
 
-        public string Filename { get; private set; }
+        public string Filename { get; internal set; }
 
         public Sample()
         {
