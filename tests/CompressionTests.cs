@@ -18,14 +18,23 @@ public class CompressionTests
         {
             Assert.Equal(data, new HuffmanCompressor().Decompress(new HuffmanCompressor().Compress(data)));
         }
+
+        // an instance compresses anew after it decompressed
+        HuffmanCompressor again = new HuffmanCompressor();
+        byte[] text = Encoding.ASCII.GetBytes("aaaabbbcc");
+        Assert.Equal(text, again.Decompress(again.Compress(text)));
+        Assert.Equal(text, new HuffmanCompressor().Decompress(again.Compress(text)));
     }
 
     [Fact]
-    public void Pattern_RestoresShortLongAndOver255Repeats_RejectsTruncatedAndForgedInput()
+    public void Pattern_RestoresShortLongAndOver255RepeatsAndTheMarkerByte_RejectsTruncatedAndForgedInput()
     {
         string block = string.Join(" ", Enumerable.Range(0, 100));
-        byte[] text = Encoding.ASCII.GetBytes("abcabcabcabc hello hello " + block + " hello hello " + new string('x', 1000) + block);
-        byte[] packed = new PatternCompressor().Compress(text);
+        byte[] text = Encoding.ASCII.GetBytes("abcabcabcabc \u0001hello hello " + block + " hello hello " + new string('x', 1000) + block + "\u0001");
+        // the same instance, used before on other text
+        PatternCompressor compressor = new PatternCompressor();
+        compressor.Compress(Encoding.ASCII.GetBytes("other text, other text"));
+        byte[] packed = compressor.Compress(text);
         Assert.True(packed.Length < text.Length / 4);
         Assert.Equal(text, new PatternCompressor().Decompress(packed));
 

@@ -70,6 +70,9 @@ public class GuiTests
         s.Maximum = 8;                                        // the value follows into the new range
         Assert.Equal(8, s.Value);
         Assert.Equal(10 + 105, s.KnobButton.ScreenCoordinates.IntPoint.X);
+        s.SliderModel = new DefaultBoundedRangeModel(0, 0, 20);  // a model handed in moves the knob
+        s.SliderModel.Value = 10;
+        Assert.Equal(10 + 52, s.KnobButton.ScreenCoordinates.IntPoint.X);
 
         // the constructors set min, max, then the value, on the slider's own grid
         Assert.Equal(50, new Slider(w, 50, 0, 100).Value);
@@ -221,7 +224,9 @@ public class GuiTests
         m.AllowExtent = false;
         m.Extent = 2;
         Assert.Equal(0, m.Extent);
-        Assert.Equal(new[] { "value", "value", "bounds", "extent" }, events);
+        m.SetRangeProperties(20, 30, 50);
+        Assert.Equal(30, m.Value);
+        Assert.Equal(new[] { "value", "value", "bounds", "extent", "bounds", "value" }, events);
 
         DefaultListModel<ListItem> list = new DefaultListModel<ListItem>();
         ListItem a = new ListItem(), b = new ListItem();
@@ -237,7 +242,7 @@ public class GuiTests
         Assert.Equal(4, listChanges);
 
         FloatRectangle pressed = new FloatRectangle(0, 0, 1, 1), normal = new FloatRectangle(1, 2, 3, 4);
-        TextureData data = new TextureData { PressedSourceRectangle = pressed, NormalSourceRectangle = normal };
+        TextureData data = new TextureData { PressedSourceRectangle = pressed, NormalSourceRectangle = normal, BlendMode = DalvaNix.Graphic.GLHelper.BlendModes.OneInvSrcAlpha };
         Assert.Same(normal, data.MouseOverSourceRectangle);
         Assert.Same(normal, data.GrayedOutSourceRectangle);
         Assert.Same(pressed, data.PressedSourceRectangle);
@@ -245,6 +250,7 @@ public class GuiTests
         data.Add(null);
         TextureData copy = data.Clone();
         Assert.Equal(6, copy.Count);
+        Assert.Equal(DalvaNix.Graphic.GLHelper.BlendModes.OneInvSrcAlpha, copy.BlendMode);
         Assert.Null(copy[5]);
         Assert.Equal(data[4].IntRectangle, copy[4].IntRectangle);
         copy[0].Left = 9;

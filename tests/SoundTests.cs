@@ -48,6 +48,9 @@ public class SoundTests
         waiting.Start();
         Assert.True(waiting.Join(5000));
         Assert.InRange(clock.ElapsedMilliseconds, 240, 5000);
+        waiting = new Thread(buffer.WaitForCompletion) { IsBackground = true };
+        waiting.Start();
+        Assert.True(waiting.Join(1000));                     // done already: the second wait returns
 
         // The device marked the header done (1) besides prepared (2) where the buffer holds it; Dispose unprepares it.
         var header = typeof(WaveOutBuffer).GetField("header", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -41,6 +41,7 @@ namespace AWRLauncher
 			if ( kFullVersion != null )
 			{
 				string sFullVersionPath = kFullVersion.GetValue("Install_Dir") as string;
+				kFullVersion.Close();
 
 				string sCurrentPath = Path.GetFullPath( sCurrentDir );
 				string sInstallPath = Path.GetFullPath( sFullVersionPath );
@@ -56,6 +57,7 @@ namespace AWRLauncher
 			if ( kDemoVersion != null )
 			{
 				string sDemoVersionPath = kDemoVersion.GetValue("Install_Dir") as string;
+				kDemoVersion.Close();
 
 				string sCurrentPath = Path.GetFullPath( sCurrentDir );
 				string sInstallPath = Path.GetFullPath( sDemoVersionPath );

@@ -142,7 +142,8 @@ namespace uTyLNu3huTyLNuASbB3
             if (isPlaying)
             {
                 // Blocks with no timeout until SignalCompleted sets the event.
-                isPlaying = playEvent.WaitOne();
+                playEvent.WaitOne();
+                isPlaying = false;
             }
         }
 

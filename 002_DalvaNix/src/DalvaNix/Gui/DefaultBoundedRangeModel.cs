@@ -158,7 +158,9 @@ namespace DalvaNix.Gui
 		{
 			minimum = min;
 			maximum = max;
-			currentValue = value;
+			if (ChangedBoundings != null)
+				ChangedBoundings (this);
+			Value = value;
 		}
 		
 		/// <summary>Changes the current position in the bounded range by a given amount</summary>

@@ -62,7 +62,7 @@ namespace DalvaNix.Gui
 			}
 			set {
 				KeyboardHelper.selectionPosition = DalvaNix.Helpers.MathHelper.Clamp (value, 0, text.Length);
-				editStart = KeyboardHelper.selectionPosition;
+				editStop = KeyboardHelper.selectionPosition;
 			}
 		}
       	/// <summary>Selection stop</summary>
@@ -73,7 +73,7 @@ namespace DalvaNix.Gui
 			}
 			set {
 				KeyboardHelper.currentInputPosition = value;
-				editStop = value;
+				editStart = value;
 			}
 		}
       	/// <summary>Length of the selection</summary>

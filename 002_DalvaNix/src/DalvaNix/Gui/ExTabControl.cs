@@ -29,7 +29,7 @@ namespace DalvaNix.Gui
 			Border eb = clientContainer.Border;
 			eb.LeftTexture = new TextureData (guiTexture, gui1Left, gui1Left, gui1Left);
 			eb.TopTexture = new TextureData (guiTexture, gui1Top, gui1Top, gui1Top);
-			eb.RightTexture = new TextureData (guiTexture, gui1Left, gui1Left, gui1Left);
+			eb.RightTexture = new TextureData (guiTexture, gui1Right, gui1Right, gui1Right);
 			eb.BottomTexture = new TextureData (guiTexture, gui1Bottom, gui1Bottom, gui1Bottom);
 			eb.Left = 3;
 			eb.Top = 3;

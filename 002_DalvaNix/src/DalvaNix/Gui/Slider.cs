@@ -94,7 +94,15 @@ namespace DalvaNix.Gui
          {
             return sliderModel;
          }
-         set { sliderModel = value; }
+         set
+         {
+            sliderModel.ChangedValue -= new EventClass.ChangeEvent(this.sliderModel_OnChangeValue);
+            sliderModel.ChangedExtent -= new EventClass.ChangeEvent(this.sliderModel_OnChangeExtent);
+            sliderModel = value;
+            sliderModel.ChangedValue += new EventClass.ChangeEvent(this.sliderModel_OnChangeValue);
+            sliderModel.ChangedExtent += new EventClass.ChangeEvent(this.sliderModel_OnChangeExtent);
+            UpdateValues();
+         }
       }
 
       private BoundedRangeModel sliderModel;

@@ -150,6 +150,7 @@ namespace DalvaNix.Gui
 
             res.texture = this.texture;
             res.copyTexture = this.copyTexture;
+            res.blendMode = this.blendMode;
             return res;
         }
 

@@ -41,9 +41,10 @@ namespace DalvaNix.Webcam {
 
 		public void Load(string filename) {
 			memStream.Position = 0;
+			memStream.SetLength(0);
 			memStream.Flush();
 
-			FileStream fw = File.Open(filename, FileMode.Open);
+			FileStream fw = File.Open(filename, FileMode.Open, FileAccess.Read);
 			byte[] data = new byte[fw.Length];
 			fw.Read(data, 0, data.Length);
 			fw.Close();

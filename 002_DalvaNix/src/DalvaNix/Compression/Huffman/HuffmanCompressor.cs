@@ -26,6 +26,12 @@ namespace DalvaNix.Compression.Huffman
 		}
 		public byte[] Compress(byte[] data)
 		{
+			htable = new int[256];
+			leafHashTable = new ArrayList();
+			hashedHuffmanLeaves = new ArrayList();
+			memStream = new MemoryStream();
+			buf = 0;
+			nextInByte = 7;
 			GetByteCount(data);
 			CreateLeaves();
 			SortedSet();

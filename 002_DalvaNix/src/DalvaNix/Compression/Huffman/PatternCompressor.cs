@@ -10,11 +10,12 @@ namespace DalvaNix.Compression.Huffman
 	
 	/// <summary>
 	/// Output is the input length as 4 bytes, then literal bytes or entries. Each entry starts with
-	/// PATTERN followed by a format byte of 0, 1 or 2.
+	/// PATTERN followed by a format byte of 0, 1 or 2; a literal PATTERN byte is followed by LITERAL.
 	/// </summary>
 	public class PatternCompressor : ICompressor
 	{
 		private const byte PATTERN = 1;
+		private const byte LITERAL = 3;
 		private PatternLink[] links;
 		/// <summary>
 		/// There is one slot per 3-byte prefix. It holds index+1 of the newest links entry with
@@ -30,6 +31,8 @@ namespace DalvaNix.Compression.Huffman
 		{
 			// Index 0 is the "none" marker, so position i is stored at i + 1.
 			links = new PatternLink[data.Length+1];
+			System.Array.Clear(Keys, 0, Keys.Length);
+			outp = new MemoryStream();
 			int fileLength	=	data.Length;
 
 			byte[] length	=	BitConverter.GetBytes(fileLength);
@@ -137,6 +140,8 @@ namespace DalvaNix.Compression.Huffman
 				else
 				{
 					WriteInt(b1, 1);
+					if(b1 == PATTERN)
+						WriteInt(LITERAL, 1);
 				}
 				
 				
@@ -169,7 +174,7 @@ namespace DalvaNix.Compression.Huffman
 			for(int i = 4; i < data.Length;i++)
 			{
 				byte c = data[i];
-				if(c == PATTERN )
+				if(c == PATTERN && data[i + 1] != LITERAL)
 				{
 					int pos = 0;
 					int length = 0;
@@ -221,6 +226,8 @@ namespace DalvaNix.Compression.Huffman
 						throw new InvalidDataException("Compressed data exceeds the declared length.");
 					decompress[decompressPos] = c;	
 					decompressPos++;
+					if(c == PATTERN)
+						i++;
 				}
 				
 			}
