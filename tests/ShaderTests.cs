@@ -60,7 +60,7 @@ public class ShaderTests
         var water = new ShaderEffect(RenderMode.WaterWaves, TransformType.WorldMatrix, Diffuse);
         var generator = new ShaderGenerator(RenderMode.WaterWaves, TransformType.WorldMatrix, Diffuse, modes);
         Assert.Equal(generator.GenerateWaterVertexShader(), water.VertexShaderSource);
-        Assert.Equal(generator.pg(), water.FragmentShaderSource);
+        Assert.Equal(generator.GenerateWaterFragmentShader(), water.FragmentShaderSource);
         Assert.Equal(Varyings(water.VertexShaderSource), Varyings(water.FragmentShaderSource));
 
         string sm20;

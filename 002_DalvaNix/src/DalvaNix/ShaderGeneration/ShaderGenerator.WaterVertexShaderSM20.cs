@@ -4,7 +4,6 @@ namespace DalvaNix.ShaderGeneration
 	using static TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb;
 	using DalvaNix.Shaders;
 	using System;
-	using System.Runtime.CompilerServices;
 
 	internal partial class ShaderGenerator
 	{

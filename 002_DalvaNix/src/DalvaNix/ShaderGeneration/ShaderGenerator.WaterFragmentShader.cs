@@ -7,7 +7,7 @@ namespace DalvaNix.ShaderGeneration {
         /// Builds the full source text of the water-surface fragment program. Nothing is cached:
         /// every call decodes and concatenates all of the text again and returns a new string.
         /// </summary>
-        public string pg() {
+        public string GenerateWaterFragmentShader() {
             string shader = TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("dgBvAGkAZAAgAG0AYQBpAG4AKAApAAoAewAKAA==");
             // The declaration calls here and below receive only decoded strings, never the local
             // shader text, so they cannot change the body built in this method.
