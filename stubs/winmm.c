@@ -1,10 +1,10 @@
 /* Stand-in for winmm.dll, the Windows sound device (waveOut), which these machines lack. It covers what
- * the engine's wave-out path (h.WaveNative, uTyLNu3huTyLNuASbB3.WaveOutBuffer) calls, for one device:
+ * the engine's wave-out path (WaveNative, WaveOutBuffer) calls, for one device:
  * waveOutOpen keeps the format and the callback; PrepareHeader/UnprepareHeader mark the header
  * (WHDR_PREPARED); a written buffer "plays" for its duration at the opened format (bytes divided by
  * nAvgBytesPerSec, queued buffers one after another) on a thread of its own, which then sets WHDR_DONE
  * and calls the callback with MM_WOM_DONE and the header. waveOutReset ends every queued buffer at once.
- * No sound is made. Signatures follow the DllImports of h/WaveNative.cs on 64 bits. */
+ * No sound is made. Signatures follow the DllImports of DalvaNix/Sound/Wave/WaveNative.cs on 64 bits. */
 #include <errno.h>
 #include <pthread.h>
 #include <stdint.h>
@@ -48,7 +48,7 @@ typedef struct
     int reserved;
 } WAVEHDR;
 
-/* The delegate h.al. */
+/* The delegate WaveCallback. */
 typedef void (*WaveCallback)(void *handle, int message, int instance, WAVEHDR *header, int reserved);
 
 typedef struct

@@ -7,17 +7,14 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
-using d;
 using DalvaNix.Sound;
 using DalvaNix.Sound.Wave;
-using h;
-using uTyLNu3huTyLNuASbB3;
 using Xunit;
 
 public class SoundTests
 {
     // Held for as long as the tests run: the device calls it from its own thread.
-    static readonly al onDone = WaveOutBuffer.OnDone;
+    static readonly WaveCallback onDone = WaveOutBuffer.OnDone;
 
     // Made and played here, so that only the heap refers to the buffer while the test collects.
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Data;
 using System.Collections;
-using SlsKOUCNSlsKOUQVthL;
-using CrhAq5CXCrhAq5EGgiv;
 
 namespace DalvaNix.Compression.Huffman
 {

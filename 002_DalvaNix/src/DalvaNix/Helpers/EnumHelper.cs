@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
-using DalvaNix.Helpers;
 
-namespace XiwkHfR2XiwkHfTwXqt
+namespace DalvaNix.Helpers
 {
     class EnumHelper
     {

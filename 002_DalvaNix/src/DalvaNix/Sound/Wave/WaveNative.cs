@@ -1,4 +1,4 @@
-namespace h
+namespace DalvaNix.Sound.Wave
 {
 	internal partial class WaveNative
 	{
@@ -48,7 +48,7 @@ namespace h
 			out System.IntPtr waveOut, 
 			int deviceId, 
 			DalvaNix.Sound.Wave.WaveFormat format, 
-			al callback, 
+			WaveCallback callback, 
 			int instance, 
 			int flags);
 
@@ -87,7 +87,7 @@ namespace h
 			out System.IntPtr waveIn, 
 			int deviceId, 
 			DalvaNix.Sound.Wave.WaveFormat format, 
-			al callback, 
+			WaveCallback callback, 
 			int instance, 
 			int flags);
 

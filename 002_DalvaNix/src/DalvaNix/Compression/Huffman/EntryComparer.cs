@@ -1,4 +1,4 @@
-namespace CrhAq5CXCrhAq5EGgiv
+namespace DalvaNix.Compression.Huffman
 {
 	internal class EntryComparer : System.Collections.IComparer
 	{
@@ -13,8 +13,8 @@ namespace CrhAq5CXCrhAq5EGgiv
 		// Methods
 		public int Compare(object x, object y)
 		{
-			SlsKOUCNSlsKOUQVthL.TreeNode first = (SlsKOUCNSlsKOUQVthL.TreeNode)x;
-			SlsKOUCNSlsKOUQVthL.TreeNode second = (SlsKOUCNSlsKOUQVthL.TreeNode)y;
+			TreeNode first = (TreeNode)x;
+			TreeNode second = (TreeNode)y;
 			if (first.Frequency == second.Frequency)
 			{
 				return 0;

@@ -1,4 +1,4 @@
-namespace SlsKOUCNSlsKOUQVthL
+namespace DalvaNix.Compression.Huffman
 {
     /// <summary>
     /// IsLeaf starts true. ToString shows only Value and Frequency, not SecondValue or Code.

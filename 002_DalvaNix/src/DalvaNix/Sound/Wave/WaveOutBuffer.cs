@@ -3,12 +3,10 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Runtime;
 
-using X = h.WaveNative;
-
 using DalvaNix.Graphic;
 using DalvaNix.Helpers;
 
-namespace uTyLNu3huTyLNuASbB3
+namespace DalvaNix.Sound.Wave
 {
     /// <summary>
     /// Owns one waveOut header and its pinned data array. NextBuffer lets callers chain buffers
@@ -23,7 +21,7 @@ namespace uTyLNu3huTyLNuASbB3
 
         public WaveOutBuffer NextBuffer;
         private nint deviceHandle;
-        private X.WaveHeader[] header = new X.WaveHeader[1];
+        private WaveNative.WaveHeader[] header = new WaveNative.WaveHeader[1];
         private byte[] data;
         private GCHandle headerHandle;
         private GCHandle dataHandle;
@@ -45,7 +43,7 @@ namespace uTyLNu3huTyLNuASbB3
             header[0].Data = dataHandle.AddrOfPinnedObject();
             header[0].BufferLength = size;
 
-            X.ThrowOnError(X.WaveOutPrepareHeader(deviceHandle, ref header[0],
+            WaveNative.ThrowOnError(WaveNative.WaveOutPrepareHeader(deviceHandle, ref header[0],
                 Marshal.SizeOf(header[0])));
         }
 
@@ -63,7 +61,7 @@ namespace uTyLNu3huTyLNuASbB3
         /// Native callback. Only done messages are handled, and any exception is dropped so that
         /// none propagates out of the callback.
         /// </summary>
-        internal static void OnDone(nint handle, int message, int instance, ref X.WaveHeader waveHeader, int reserved)
+        internal static void OnDone(nint handle, int message, int instance, ref WaveNative.WaveHeader waveHeader, int reserved)
         {
             if (message == MM_WOM_DONE)
             {
@@ -92,7 +90,7 @@ namespace uTyLNu3huTyLNuASbB3
                 // finalizer and an explicit call.
                 if (header[0].Data != IntPtr.Zero)
                 {
-                    X.WaveOutUnprepareHeader(deviceHandle, ref header[0],
+                    WaveNative.WaveOutUnprepareHeader(deviceHandle, ref header[0],
                         Marshal.SizeOf(header[0]));
                     headerHandle.Free();
                     header[0].Data = IntPtr.Zero;
@@ -123,7 +121,7 @@ namespace uTyLNu3huTyLNuASbB3
             {
                 playEvent.Reset();
                 // isPlaying is true only when the native write returns zero.
-                isPlaying = (X.WaveOutWrite(deviceHandle, ref header[0],
+                isPlaying = (WaveNative.WaveOutWrite(deviceHandle, ref header[0],
                     Marshal.SizeOf(header[0])) == 0);
                 return isPlaying;
             }

@@ -1,4 +1,4 @@
-namespace d
+namespace DalvaNix.Sound
 {
 	internal class SampleCache
 	{
