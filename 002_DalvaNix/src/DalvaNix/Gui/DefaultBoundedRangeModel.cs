@@ -27,7 +27,7 @@ namespace DalvaNix.Gui
 		/// <summary>The Extent (Size of the scollbar on a scrollbar)</summary>
 		private int extent = 0;
 		/// <summary>Is the extent allowed to be changed?</summary>
-		private bool allowChange = true;		
+		private bool allowExtent = true;		
 		#endregion Private Vars
 		#region Constructors and Destructor		
 		/// <summary>Creates a new instance of DefaultBoundedRangeModel</summary>
@@ -123,7 +123,7 @@ namespace DalvaNix.Gui
 			get { return extent; }
 			set
 			{
-				if ((extent == value) || ((allowChange == false)))
+				if ((extent == value) || ((allowExtent == false)))
 					return;
 				extent = value;
 				if (ChangedExtent != null)
@@ -137,12 +137,12 @@ namespace DalvaNix.Gui
 		/// </remarks>
 		[AttribInfo(4096)]
 		public bool AllowExtent {
-			get { return allowChange; }
+			get { return allowExtent; }
 			set
 			{
-				if (allowChange == value)
+				if (allowExtent == value)
 					return;
-				allowChange = value;
+				allowExtent = value;
 				
 				// Reset Extend
 				extent = 0;

@@ -15,10 +15,10 @@ namespace DalvaNix.Gui
 		public static readonly FloatRectangle EditFieldWholeGfxRect = new FloatRectangle(0f, 0f, 127f, 19f);
 		/// <summary>The part of the gfx used for drawing an edit field</summary>
 		public static readonly FloatRectangle EditFieldGfxRect = new FloatRectangle(6f, 0f, 127f - 6f, 19f);
-		/// <summary>The edit start value</summary>
-		int editStart;
-		/// <summary>The edit stop value</summary>
-		int editStop;
+		/// <summary>The cursor position, kept while the field is not edited</summary>
+		int savedCursorPosition;
+		/// <summary>The selection position, kept while the field is not edited</summary>
+		int savedSelectionPosition;
 		/// <summary>Is the edit field editable?</summary>
 		protected bool editable = true;
 
@@ -62,7 +62,7 @@ namespace DalvaNix.Gui
 			}
 			set {
 				KeyboardHelper.selectionPosition = DalvaNix.Helpers.MathHelper.Clamp (value, 0, text.Length);
-				editStop = KeyboardHelper.selectionPosition;
+				savedSelectionPosition = KeyboardHelper.selectionPosition;
 			}
 		}
       	/// <summary>Selection stop</summary>
@@ -73,7 +73,7 @@ namespace DalvaNix.Gui
 			}
 			set {
 				KeyboardHelper.currentInputPosition = value;
-				editStart = value;
+				savedCursorPosition = value;
 			}
 		}
       	/// <summary>Length of the selection</summary>
@@ -126,21 +126,21 @@ namespace DalvaNix.Gui
 		private void StartEdit ()
 		{
 			KeyboardHelper.currentInput = text;
-			KeyboardHelper.currentInputPosition = DalvaNix.Helpers.MathHelper.Clamp (editStart, 0, text.Length);
-			KeyboardHelper.selectionPosition = DalvaNix.Helpers.MathHelper.Clamp (editStop, 0, text.Length);
+			KeyboardHelper.currentInputPosition = DalvaNix.Helpers.MathHelper.Clamp (savedCursorPosition, 0, text.Length);
+			KeyboardHelper.selectionPosition = DalvaNix.Helpers.MathHelper.Clamp (savedSelectionPosition, 0, text.Length);
 		}
 		/// <summary>Sets current input and start values to the current start and stop values</summary>
 		public void SetCurrentEditValues ()
 		{
 			KeyboardHelper.currentInput = text;
-			KeyboardHelper.currentInputPosition = editStart;
-			KeyboardHelper.selectionPosition = editStop;
+			KeyboardHelper.currentInputPosition = savedCursorPosition;
+			KeyboardHelper.selectionPosition = savedSelectionPosition;
 		}
 		public override void HandleKeyboardInput ()
 		{
 			text = KeyboardHelper.currentInput;
-			editStart = KeyboardHelper.currentInputPosition;
-			editStop = KeyboardHelper.selectionPosition;
+			savedCursorPosition = KeyboardHelper.currentInputPosition;
+			savedSelectionPosition = KeyboardHelper.selectionPosition;
 			this.OnChange (this);
 		}
 		protected override void OnMouseExternalUp (DalvaNix.Graphic.Point p)
@@ -154,15 +154,15 @@ namespace DalvaNix.Gui
 			if (Input.HandleKeyboardInput (ref text))
 				HandleKeyboardInput ();
 			else {
-				editStart = KeyboardHelper.currentInputPosition;
-				editStop = KeyboardHelper.selectionPosition;
+				savedCursorPosition = KeyboardHelper.currentInputPosition;
+				savedSelectionPosition = KeyboardHelper.selectionPosition;
 			}
 		}
 		protected override void PostDraw ()
 		{
-			int height = ScreenCoordinates.ScaledIntHeight / 2;
-			int textCenterSynch = height - BaseGame.UI.GetTextHeight () / 2;
-			BaseGame.UI.HandleEditBox (screenCoordinates.ScaledIntLeft + 5, screenCoordinates.ScaledIntTop + textCenterSynch, text, KeyboardHelper.currentInputPosition, KeyboardHelper.selectionPosition, (int) this.remainingClientRect.Width, this.HasFocus);
+			int halfHeight = ScreenCoordinates.ScaledIntHeight / 2;
+			int textTopOffset = halfHeight - BaseGame.UI.GetTextHeight () / 2;
+			BaseGame.UI.HandleEditBox (screenCoordinates.ScaledIntLeft + 5, screenCoordinates.ScaledIntTop + textTopOffset, text, KeyboardHelper.currentInputPosition, KeyboardHelper.selectionPosition, (int) this.remainingClientRect.Width, this.HasFocus);
 		}
 	}
 }

@@ -24,17 +24,17 @@ namespace DalvaNix.Gui
       	/// <summary>Creates a new instance of ExTabControl</summary>
 		public ExTabControl (Component parent, int left, int top, int right, int bottom) : base (parent, left, top, right, bottom)
 		{
-			Texture guiTexture = new Texture (Functions.DecodeString ("YgB1AHQAdABvAG4AcwA="));
+			Texture texture = new Texture (Functions.DecodeString ("YgB1AHQAdABvAG4AcwA="));
 			clientContainer.Border.BorderType = DalvaNix.Gui.Border.BorderTypeEnum.Border;
-			Border eb = clientContainer.Border;
-			eb.LeftTexture = new TextureData (guiTexture, gui1Left, gui1Left, gui1Left);
-			eb.TopTexture = new TextureData (guiTexture, gui1Top, gui1Top, gui1Top);
-			eb.RightTexture = new TextureData (guiTexture, gui1Right, gui1Right, gui1Right);
-			eb.BottomTexture = new TextureData (guiTexture, gui1Bottom, gui1Bottom, gui1Bottom);
-			eb.Left = 3;
-			eb.Top = 3;
-			eb.Right = 3;
-			eb.Bottom = 3;
+			Border border = clientContainer.Border;
+			border.LeftTexture = new TextureData (texture, gui1Left, gui1Left, gui1Left);
+			border.TopTexture = new TextureData (texture, gui1Top, gui1Top, gui1Top);
+			border.RightTexture = new TextureData (texture, gui1Right, gui1Right, gui1Right);
+			border.BottomTexture = new TextureData (texture, gui1Bottom, gui1Bottom, gui1Bottom);
+			border.Left = 3;
+			border.Top = 3;
+			border.Right = 3;
+			border.Bottom = 3;
 		}
 		/// <summary>Creates a new instance of ExTabControl</summary>
 		public ExTabControl (Component parent) : this (parent, 0, 0, 500, 500)

@@ -18,7 +18,7 @@ namespace DalvaNix.Gui
 
 
       public Slider(Component parent, string text, int left, int top, int right, int bottom)
-         : base(parent, (string)null, left, top, right, bottom)
+         : base(parent, null, left, top, right, bottom)
       {
          this.Align = Component.AlignEnum.None;
          this.Border.BorderType = DalvaNix.Gui.Border.BorderTypeEnum.None;
@@ -41,19 +41,19 @@ namespace DalvaNix.Gui
 
 
       public Slider(Component parent, int left, int top, int right, int bottom)
-         : this(parent, (string)null, left, top, right, bottom)
+         : this(parent, null, left, top, right, bottom)
       {
       }
 
       public Slider(Component parent, int min, int max)
-         : this(parent, (string)null, 0, 0, 200, 10)
+         : this(parent, null, 0, 0, 200, 10)
       {
          this.Minimum = min;
          this.Maximum = max;
       }
 
       public Slider(Component parent, int value, int min, int max)
-         : this(parent, (string)null, 0, 0, 200, 10)
+         : this(parent, null, 0, 0, 200, 10)
       {
          this.Minimum = min;
          this.Maximum = max;
@@ -278,13 +278,13 @@ namespace DalvaNix.Gui
          {
             case OrientationClass.OrientationEnum.Horizontal:
             default:
-               size = (float)knobButton.Width;
-               size = (float)(remainingClientRect.Width - size) / ((float)knobValuesInPixels.Length - 1.0f);
+               size = knobButton.Width;
+               size = (remainingClientRect.Width - size) / (knobValuesInPixels.Length - 1.0f);
                break;
 
             case OrientationClass.OrientationEnum.Vertical:
-               size = (float)knobButton.Height;
-               size = (float)(remainingClientRect.Height - size) / ((float)knobValuesInPixels.Length - 1.0f);
+               size = knobButton.Height;
+               size = (remainingClientRect.Height - size) / (knobValuesInPixels.Length - 1.0f);
                break;
          }
 
@@ -311,7 +311,7 @@ namespace DalvaNix.Gui
 
          if (pressed)
          {
-            int value = 0;
+            int nearestIndex = 0;
             int pos = 0;
 
             Component rootComponent = this.GetRootComponent();
@@ -340,24 +340,24 @@ namespace DalvaNix.Gui
                {
                   case OrientationClass.OrientationEnum.Horizontal:
                   default:
-                     curDif = (float)Math.Abs(knobValuesInPixels[i] - p.X);
+                     curDif = Math.Abs(knobValuesInPixels[i] - p.X);
                      break;
 
                   case OrientationClass.OrientationEnum.Vertical:
-                     curDif = (float)Math.Abs(knobValuesInPixels[i] - p.Y);
+                     curDif = Math.Abs(knobValuesInPixels[i] - p.Y);
                      break;
                }
 
                if (curDif < dif)
                {
-                  dif = (float)curDif;
-                  value = i;
+                  dif = curDif;
+                  nearestIndex = i;
                }
             }
 
-            sliderModel.Value = value + sliderModel.Minimum;
+            sliderModel.Value = nearestIndex + sliderModel.Minimum;
 
-            pos = (int)(pos - knobValuesInPixels[value]);
+            pos = (int)(pos - knobValuesInPixels[nearestIndex]);
             sliderModel.Extent = pos;
          }
       }
@@ -409,7 +409,7 @@ namespace DalvaNix.Gui
             case OrientationClass.OrientationEnum.Horizontal:
             default:
                {
-                  float size = (float)knobButton.Width;
+                  float size = knobButton.Width;
                   knobButton.WishRect.Left = knobValuesInPixels[sliderModel.Value - sliderModel.Minimum] + sliderModel.Extent;
                   knobButton.WishRect.Width = size;
 
@@ -424,7 +424,7 @@ namespace DalvaNix.Gui
 
             case OrientationClass.OrientationEnum.Vertical:
                {
-                  float size = (float)knobButton.Height;
+                  float size = knobButton.Height;
                   knobButton.WishRect.Top = knobValuesInPixels[sliderModel.Value - sliderModel.Minimum] + sliderModel.Extent;
                   knobButton.WishRect.Height = size;
 

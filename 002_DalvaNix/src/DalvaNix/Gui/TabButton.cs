@@ -63,8 +63,6 @@ namespace DalvaNix.Gui
       {
          if (selected == true)
          {
-            FloatRectangle tmp;
-
             this.Border.LeftTexture.NormalSourceRectangle = 
                Border.LeftTexture.MouseOverSourceRectangle = 
                TabButton.SelectedLeftBorderGfxRect;
@@ -80,11 +78,11 @@ namespace DalvaNix.Gui
            
             this.MouseOverSourceRectangle =
                this.PressedSourceRectangle =
-               tmp = TabButton.SelectedMouseOverGfxRect;
+               TabButton.SelectedMouseOverGfxRect;
 
             this.GrayedOutSourceRectangle =
             this.NormalSourceRectangle =
-               tmp = TabButton.SelectedGfxRect;
+               TabButton.SelectedGfxRect;
          }
          else
          {

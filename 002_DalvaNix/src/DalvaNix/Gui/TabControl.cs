@@ -99,7 +99,7 @@ namespace DalvaNix.Gui
         internal InitCodeLayoutContainer tabButtons;
         protected internal DontThisButChildsLayoutContainer clientContainer;
 
-        private FloatPoint clientSize = new FloatPoint();
+        private FloatPoint tabButtonsSize = new FloatPoint();
         private TabPositionsEnum tabPositions;
 
 
@@ -107,9 +107,9 @@ namespace DalvaNix.Gui
         {
             tabPages.Add(tabPage);
 
-            this.clientSize.Y = (float)System.Math.Max(clientSize.Y, tabPage.TabButton.Height);
+            this.tabButtonsSize.Y = System.Math.Max(tabButtonsSize.Y, tabPage.TabButton.Height);
 
-            this.tabButtons.Height = this.clientSize.Y;
+            this.tabButtons.Height = this.tabButtonsSize.Y;
 
             if (visiblePage == null) { visiblePage = tabPage; visiblePage.Selected = true; }
             else
@@ -135,15 +135,15 @@ namespace DalvaNix.Gui
                     VisiblePage = tabPages.Count > 0 ? tabPages[0] : null;
                 }
 
-                this.clientSize.Y = 0;
+                this.tabButtonsSize.Y = 0;
                 for(int i=0; i<tabPages.Count; i++)
                 {
                     var curPage = tabPages[i];
 
-                    this.clientSize.Y = (float)System.Math.Max(clientSize.Y, curPage.TabButton.Height);
+                    this.tabButtonsSize.Y = System.Math.Max(tabButtonsSize.Y, curPage.TabButton.Height);
 
                 }
-                this.tabButtons.Height = this.clientSize.Y;
+                this.tabButtons.Height = this.tabButtonsSize.Y;
 
                 UpdatePositions();
             }
@@ -153,20 +153,20 @@ namespace DalvaNix.Gui
 
         internal void UpdatePositions()
         {
-            this.clientSize.X = 0;
+            this.tabButtonsSize.X = 0;
 
-            for (int i = 0; i < tabPages.Count; i++) clientSize.X += (int)(tabPages[i]).TabButton.Width;
+            for (int i = 0; i < tabPages.Count; i++) tabButtonsSize.X += (int)(tabPages[i]).TabButton.Width;
 
             float left = 0;
             switch (tabPositions)
             {
                 case TabPositionsEnum.Center:
-                    float halfWidth = (float)clientSize.X / 2.0f;
-                    left = (float)ClientWidth / 2.0f - halfWidth;
+                    float halfWidth = tabButtonsSize.X / 2.0f;
+                    left = ClientWidth / 2.0f - halfWidth;
                     break;
 
                 case TabPositionsEnum.Right:
-                    left = (float)ClientWidth - clientSize.X;
+                    left = ClientWidth - tabButtonsSize.X;
                     break;
 
                 case TabPositionsEnum.Left:
