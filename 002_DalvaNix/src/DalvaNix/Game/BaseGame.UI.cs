@@ -7,7 +7,7 @@ namespace DalvaNix.Game
     public partial class BaseGame
     {
         /// <summary>
-        /// Text on screen. Until the font comes (its art is a blank placeholder), text is set in fixed
+        /// Text on screen. The font's art is a blank placeholder, so text is set in fixed
         /// cells of 8 x 16 pixels, each character drawn as one quad in the text colour.
         /// </summary>
         public static class UI

@@ -106,15 +106,15 @@ namespace DalvaNix.Models {
       }
     }
 
-    public void RenderOBBs(Matrix renderMatrx) {
+    public void RenderOBBs(Matrix renderMatrix) {
       if (!isVisible)
         return;
-      Matrix matrix = renderMatrx * CurrentModelMatrix;
+      Matrix matrix = renderMatrix * CurrentModelMatrix;
       foreach (Mesh mesh in meshList) {
         SelectionBox.Render(matrix, mesh.boundingbox_min, mesh.boundingbox_max, Color.LightOrange);
       }
       foreach (GeometryNode childNode in childNodes) {
-        childNode.RenderOBBs(renderMatrx);
+        childNode.RenderOBBs(renderMatrix);
       }
     }
 
@@ -183,13 +183,13 @@ namespace DalvaNix.Models {
       return clone;
     }
 
-    internal static GeometryNode FromXml(XmlNode geometryNode, Dictionary<string, List<Mesh>> allMeshesSoFar,
+    internal static GeometryNode FromXml(XmlNode xmlNode, Dictionary<string, List<Mesh>> allMeshesSoFar,
       Dictionary<string, float[]> allAnimationsSoFar) {
       GeometryNode gNode = new GeometryNode();
-      gNode.name = XmlHelper.GetXmlAttribute(geometryNode, StringDecoder.Strings.Decode("bgBhAG0AZQA="));
-      foreach (XmlNode node in geometryNode) {
+      gNode.name = XmlHelper.GetXmlAttribute(xmlNode, StringDecoder.Strings.Decode("bgBhAG0AZQA="));
+      foreach (XmlNode node in xmlNode) {
         string childName = XmlHelper.GetXmlAttribute(node, StringDecoder.Strings.Decode("cwBpAGQA"));
-        childName = XmlHelper.GetXmlAttribute(geometryNode, StringDecoder.Strings.Decode("aQBkAA==")) +
+        childName = XmlHelper.GetXmlAttribute(xmlNode, StringDecoder.Strings.Decode("aQBkAA==")) +
           StringDecoder.Strings.Decode("LwA=") + childName;
 
         int animationLength = 0;
@@ -269,7 +269,7 @@ namespace DalvaNix.Models {
           if (!handled)
             throw new InvalidOperationException(
               StringDecoder.Strings.Decode("QQBuAGkAbQBhAHQAaQBvAG4AIABEAGEAdABhACAAZgBvAHUAbgBkACAAZgBvAHIAIABuAG8AZABlACAA") +
-              node.Name + StringDecoder.Strings.Decode("IABpAG4AIAA=") + geometryNode.Name +
+              node.Name + StringDecoder.Strings.Decode("IABpAG4AIAA=") + xmlNode.Name +
               StringDecoder.Strings.Decode("LgAgAE4AbwB0ACAAaQBtAHAAbABlAG0AZQBuAHQAZQBkAC8AcwB1AHAAcABvAHIAdABlAGQA"));
         } else {
           string nodeName = node.Name;
@@ -357,18 +357,18 @@ namespace DalvaNix.Models {
       int mlCount = reader.ReadInt32();
       meshList.Clear();
       for (int i = 0; i < mlCount; i++) {
-        string name2 = reader.ReadString();
+        string meshName = reader.ReadString();
         foreach (Mesh mesh in meshes) {
-          if (mesh.name == name2)
+          if (mesh.name == meshName)
             meshList.Add(mesh);
         }
       }
       int cnCount = reader.ReadInt32();
       childNodes.Clear();
       for (int i = 0; i < cnCount; i++) {
-        GeometryNode geometry = new GeometryNode();
-        geometry.Load(reader, this, meshes);
-        childNodes.Add(geometry);
+        GeometryNode childNode = new GeometryNode();
+        childNode.Load(reader, this, meshes);
+        childNodes.Add(childNode);
       }
     }
   }

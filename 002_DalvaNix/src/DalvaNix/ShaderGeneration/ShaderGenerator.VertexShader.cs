@@ -140,8 +140,8 @@ namespace DalvaNix.ShaderGeneration
 
             ret += EncodedStrings.Decode("IAAgAGcAbABfAFQAZQB4AEMAbwBvAHIAZABbADAAXQAgAD0AIABnAGwAXwBNAHUAbAB0AGkAVABlAHgAQwBvAG8AcgBkADAAOwAKAA==");
 
-            bool tintAlpha = extraModes.Contains(ShaderEffect.ExtraMode.OverwriteAlphaFromAlphaTexture);
-            if (tintAlpha)
+            bool overwriteAlpha = extraModes.Contains(ShaderEffect.ExtraMode.OverwriteAlphaFromAlphaTexture);
+            if (overwriteAlpha)
             {
                 ret += EncodedStrings.Decode("IAAgAGcAbABfAFQAZQB4AEMAbwBvAHIAZABbADEAXQAgAD0AIABnAGwAXwBNAHUAbAB0AGkAVABlAHgAQwBvAG8AcgBkADIAOwAKAA==");
             }

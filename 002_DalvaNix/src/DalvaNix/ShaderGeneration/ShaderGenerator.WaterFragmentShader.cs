@@ -1,5 +1,3 @@
-using DalvaNix.Shaders;
-
 namespace DalvaNix.ShaderGeneration {
     partial class ShaderGenerator {
 

@@ -1,9 +1,7 @@
 namespace DalvaNix.ShaderGeneration
 {
-	using TyrqCaCTyrqCavKX3l;
 	using static TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb;
 	using DalvaNix.Shaders;
-	using System;
 
 	internal partial class ShaderGenerator
 	{

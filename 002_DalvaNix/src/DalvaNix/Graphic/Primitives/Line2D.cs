@@ -1,5 +1,3 @@
-using System.Drawing;
-
 namespace DalvaNix.Graphic.Primitives
 {
     public class Line2D : BasePrimitive2D
