@@ -34,10 +34,10 @@ namespace DalvaNix.Server
             base.Write(writer);
 
             StreamHelper.WriteNumberMostlySmallerThan255(writer, gameTurnMessages.Count);
-            foreach (byte[] gtm in gameTurnMessages)
+            foreach (byte[] gameTurnMessage in gameTurnMessages)
             {
-                StreamHelper.WriteNumberMostlySmallerThan255(writer, gtm.Length);
-                writer.Write(gtm);
+                StreamHelper.WriteNumberMostlySmallerThan255(writer, gameTurnMessage.Length);
+                writer.Write(gameTurnMessage);
             }
         }
     }

@@ -26,11 +26,11 @@ namespace DalvaNix.Server
 
             resetKey = reader.ReadString();
 
-            byte pwl = reader.ReadByte();
+            byte passwordHashLength = reader.ReadByte();
             newPlayerPasswordHash = null;
-            if (pwl > 0)
+            if (passwordHashLength > 0)
             {
-                newPlayerPasswordHash = reader.ReadBytes(pwl);
+                newPlayerPasswordHash = reader.ReadBytes(passwordHashLength);
             }
             else
                 throw new NoNullAllowedException(TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("UABhAHMAcwB3AG8AcgBkACAAbQB1AHMAdAAgAGIAZQAgAHMAZQB0ACEAIABIAGEAcwBoACAAdgBhAGwAdQBlACAAaQBzACAAbgBvAHQAIABzAGUAdAAhAA=="));

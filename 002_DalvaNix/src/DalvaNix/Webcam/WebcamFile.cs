@@ -8,7 +8,7 @@ namespace DalvaNix.Webcam {
 		private BinaryWriter writer;
 		private BinaryReader reader;
 
-		private bool ok = false;
+		private bool webcamRecorded = false;
 
 		private MemoryStream memStream = new MemoryStream();
 
@@ -25,7 +25,7 @@ namespace DalvaNix.Webcam {
 		}
 
 		public void AddWebcamBlock(byte[] data) {
-			ok = true;
+			webcamRecorded = true;
 			recording = true;
 			DalvaNix.Helpers.StreamHelper.WriteNumberMostlySmallerThan255(writer, data.Length);
 			writer.Write(data);
@@ -44,14 +44,14 @@ namespace DalvaNix.Webcam {
 			memStream.SetLength(0);
 			memStream.Flush();
 
-			FileStream fw = File.Open(filename, FileMode.Open, FileAccess.Read);
-			byte[] data = new byte[fw.Length];
-			fw.Read(data, 0, data.Length);
-			fw.Close();
+			FileStream file = File.Open(filename, FileMode.Open, FileAccess.Read);
+			byte[] data = new byte[file.Length];
+			file.Read(data, 0, data.Length);
+			file.Close();
 
 			writer.Write(data);
 			memStream.Position = 0;
-			ok = true;
+			webcamRecorded = true;
 		}
 
 		#endregion
@@ -82,7 +82,7 @@ namespace DalvaNix.Webcam {
 
 		public bool WasWebcamRecorded {
 			get {
-				return ok;
+				return webcamRecorded;
 			}
 		}
 
@@ -103,7 +103,7 @@ namespace DalvaNix.Webcam {
 			writer = new BinaryWriter(memStream);
 			reader = new BinaryReader(memStream);
 			memStream.Position = 0;
-			ok = true;
+			webcamRecorded = true;
 			recording = false;
 		}
 
@@ -125,7 +125,7 @@ namespace DalvaNix.Webcam {
 		#region ToString
 
 		public override string ToString() {
-			return TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("bABlAG4AZwB0AGgAPQA=") + memStream.Length + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("LAAgAHAAbwBzAD0A") + memStream.Position + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("LAAgAHcAZQBiAGMAYQBtAD0A") + ok + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("LAAgAHIAZQBjAG8AcgBkAGkAbgBnAD0A") + recording;
+			return TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("bABlAG4AZwB0AGgAPQA=") + memStream.Length + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("LAAgAHAAbwBzAD0A") + memStream.Position + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("LAAgAHcAZQBiAGMAYQBtAD0A") + webcamRecorded + TyrqCaCTyrqCavKX3l.eht0BDBeht0BD7fRGb.fQaFfQayp("LAAgAHIAZQBjAG8AcgBkAGkAbgBnAD0A") + recording;
 		}
 
 		#endregion

@@ -1,8 +1,5 @@
 using System;
 using System.Threading;
-using System.Windows.Forms;
-using System.Drawing.Imaging;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using DalvaNix.Game;
 
@@ -10,7 +7,7 @@ namespace DalvaNix.Webcam {
 	public class WebcamManager : IDisposable {
 
 		[DllImport("dalvaNixHelper.dll", EntryPoint = "InitCaptureVideo")]
-		private static extern int InitCaptureVideo(int p0, int p1, int p2, int p3);
+		private static extern int InitCaptureVideo(int hWnd, int captureDeviceNum, int webcamUpdateMs, int motionSensibility);
 
 		[DllImport("dalvaNixHelper.dll", EntryPoint = "GetCaptureVideo")]
 		private static extern unsafe byte* GetCaptureVideo();
@@ -19,7 +16,7 @@ namespace DalvaNix.Webcam {
 		private static extern void KillCaptureVideo();
 
 		[DllImport("dalvaNixHelper.dll", EntryPoint = "GetCaptureDeviceName")]
-		private static extern unsafe byte* GetCaptureDeviceName(int p0);
+		private static extern unsafe byte* GetCaptureDeviceName(int captureDeviceNum);
 
 		const int MaxEncodedDataSize = 8192-96;
 
@@ -49,8 +46,8 @@ namespace DalvaNix.Webcam {
 			string[] output = new string[10];
 			for (int num = 0; num < 10; num++) {
 				output[num] = "";
-				var temp = DalvaNix.Webcam.WebcamManager.GetCaptureDeviceName(num);
-				output[num] = DalvaNix.Helpers.StringHelper.ConvertByteArrayToString(temp, 80);
+				var deviceName = DalvaNix.Webcam.WebcamManager.GetCaptureDeviceName(num);
+				output[num] = DalvaNix.Helpers.StringHelper.ConvertByteArrayToString(deviceName, 80);
 			}
 
 			int count = 10;

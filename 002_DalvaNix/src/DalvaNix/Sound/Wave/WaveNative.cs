@@ -109,7 +109,7 @@ namespace DalvaNix.Sound.Wave
 		// Methods
 		public static void ThrowOnError(int result)
 		{
-			if (result != 0)
+			if (result != NoError)
 			{
 				throw new System.Exception(result.ToString());
 			}

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
-using System.Runtime;
 
 using DalvaNix.Graphic;
 using DalvaNix.Helpers;
@@ -14,11 +13,6 @@ namespace DalvaNix.Sound.Wave
     /// </summary>
     internal class WaveOutBuffer : IDisposable
     {
-        /// <summary>
-        /// Windows sends this waveOut message when the device has finished playing a buffer.
-        /// </summary>
-        private const int MM_WOM_DONE = 0x3BD;
-
         public WaveOutBuffer NextBuffer;
         private nint deviceHandle;
         private WaveNative.WaveHeader[] header = new WaveNative.WaveHeader[1];
@@ -63,7 +57,7 @@ namespace DalvaNix.Sound.Wave
         /// </summary>
         internal static void OnDone(nint handle, int message, int instance, ref WaveNative.WaveHeader waveHeader, int reserved)
         {
-            if (message == MM_WOM_DONE)
+            if (message == WaveNative.WomDone)
             {
                 try
                 {
@@ -122,7 +116,7 @@ namespace DalvaNix.Sound.Wave
                 playEvent.Reset();
                 // isPlaying is true only when the native write returns zero.
                 isPlaying = (WaveNative.WaveOutWrite(deviceHandle, ref header[0],
-                    Marshal.SizeOf(header[0])) == 0);
+                    Marshal.SizeOf(header[0])) == WaveNative.NoError);
                 return isPlaying;
             }
         }
