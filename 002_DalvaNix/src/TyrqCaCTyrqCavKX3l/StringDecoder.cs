@@ -23,11 +23,9 @@ namespace TyrqCaCTyrqCavKX3l
             String result = "";
             for (int i = 0; i < code.Length; i++)
             {
-                result += (char)((Byte)255 - (byte)code[i]);
+                result += (char)(255 - (byte)code[i]);
             }
-            String result2 = result;
-
-            return result2;
+            return result;
         }
 
         /// <summary>
@@ -36,9 +34,8 @@ namespace TyrqCaCTyrqCavKX3l
         /// </summary>
         internal static String Decode(string text)
         {
-            byte[] textEncoded2 = System.Convert.FromBase64String(text);
-            String textDecoded2 = System.Text.Encoding.Unicode.GetString(textEncoded2, 0, textEncoded2.Length);
-            return textDecoded2;
+            byte[] encoded = System.Convert.FromBase64String(text);
+            return System.Text.Encoding.Unicode.GetString(encoded, 0, encoded.Length);
         }
 
         internal static int GetZero()

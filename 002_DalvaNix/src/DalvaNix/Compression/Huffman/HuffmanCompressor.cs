@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Data;
 using System.Collections;
 
 namespace DalvaNix.Compression.Huffman
@@ -32,8 +31,8 @@ namespace DalvaNix.Compression.Huffman
 			nextInByte = 7;
 			GetByteCount(data);
 			CreateLeaves();
-			SortedSet();
-			CreateTree();
+			BuildTree();
+			AssignCodes();
 			// The counts are written first because Decompress reads them from offset 0 to rebuild
 			// the same tree.
 			WriteFrequencyTable();
@@ -53,21 +52,21 @@ namespace DalvaNix.Compression.Huffman
 		}
 		private byte[] DoIt(byte[] a)
 		{
-			for(int d = 0; d < a.Length; d++)
+			for(int i = 0; i < a.Length; i++)
 			{
-				int c = a[d];
-				TreeNode e = (TreeNode)leafHashTable[c];
-				WriteBits(e.Code, e.CodeLength);
+				int symbol = a[i];
+				TreeNode leaf = (TreeNode)leafHashTable[symbol];
+				WriteBits(leaf.Code, leaf.CodeLength);
 			}			
 			CheckBufferAndWrite();
 			// This is 7 when the last data byte was full. For example, 3 bits in a partial byte
 			// leave 4.
 			memStream.WriteByte((byte)nextInByte);
 			
-			byte[] f = new byte[memStream.Length];
+			byte[] result = new byte[memStream.Length];
 			memStream.Position = 0;
-			memStream.Read(f, 0, f.Length);
-			return f;
+			memStream.Read(result, 0, result.Length);
+			return result;
 		}
 		private void WriteBits(int bitCode, int bitLength)
 		{		
@@ -82,7 +81,7 @@ namespace DalvaNix.Compression.Huffman
 		private void CheckBufferAndWrite()
 		{
 			if(nextInByte != 7)
-				memStream.WriteByte((byte)buf);
+				memStream.WriteByte(buf);
 		}
 		private void WriteBit(int bit)
 		{
@@ -96,7 +95,7 @@ namespace DalvaNix.Compression.Huffman
 				buf = 0;
 			}
 		}
-		private void CreateTree()
+		private void AssignCodes()
 		{
 			SetCodes(root, 0, 0);
 		}
@@ -110,7 +109,7 @@ namespace DalvaNix.Compression.Huffman
 				return;
 			if(root.Frequency == 0)
 				return;
-			root.Code = (bitCode << 1) | root.SecondValue;
+			root.Code = (bitCode << 1) | root.Bit;
 			codeLength++;
 			root.CodeLength = codeLength;
 			SetCodes(root.Left, root.Code, root.CodeLength);
@@ -122,7 +121,7 @@ namespace DalvaNix.Compression.Huffman
 		/// Decompress rebuilds the tree from the stored counts, so this merge must give the same
 		/// shape both times.
 		/// </summary>
-		private void SortedSet()
+		private void BuildTree()
 		{
 			while(hashedHuffmanLeaves.Count > 1)
 			{
@@ -134,8 +133,8 @@ namespace DalvaNix.Compression.Huffman
 				node.Frequency = n1.Frequency + n2.Frequency;
 				node.Left = n1;
 				node.Right = n2;
-				n1.SecondValue = 0;
-				n2.SecondValue = 1;
+				n1.Bit = 0;
+				n2.Bit = 1;
 				hashedHuffmanLeaves.RemoveAt(0);
 				hashedHuffmanLeaves.RemoveAt(0);
 				hashedHuffmanLeaves.Add(node);
@@ -151,7 +150,7 @@ namespace DalvaNix.Compression.Huffman
 		{
 			for(int i = 0; i <=255 ; i++)
 			{
-				int x = (int)htable[i];
+				int x = htable[i];
 				TreeNode hl = new TreeNode();
 				hl.Value =  (byte)i;
 				hl.Frequency = x;
@@ -163,7 +162,7 @@ namespace DalvaNix.Compression.Huffman
 		{
 			for(int i = 0; i < d.Length; i++)
 			{
-				htable[(int)d[i]]++;				
+				htable[d[i]]++;				
 			}
 		}
 
@@ -174,8 +173,7 @@ namespace DalvaNix.Compression.Huffman
 									
 			for(int i = 0; i < 256; i++)
 			{
-				int t = BitConverter.ToInt32(bytes, (i*4));
-				htable[i] = t;
+				htable[i] = BitConverter.ToInt32(bytes, (i*4));
 			}
 			
 			leafHashTable = new ArrayList();
@@ -183,8 +181,8 @@ namespace DalvaNix.Compression.Huffman
 			root	 			 = null;
 
 			CreateLeaves();
-			SortedSet();
-			CreateTree();
+			BuildTree();
+			AssignCodes();
 			MemoryStream ms = new MemoryStream(bytes, 1024, bytes.Length - 1024);
 			ms.Position = ms.Length -1;
 			int lastBits = ms.ReadByte(); //last byte holds the bit position reached in the final data byte
@@ -200,7 +198,7 @@ namespace DalvaNix.Compression.Huffman
 			{	
 				if(pos == -1)
 				{	
-					bits = (int)ms.ReadByte();				
+					bits = ms.ReadByte();				
 					if(bits == -1)
 						throw new InvalidDataException("Compressed data ended before the final symbol.");
 					pos = 7;
@@ -231,10 +229,10 @@ namespace DalvaNix.Compression.Huffman
 
 			}
 			
-			byte[] d = new byte[outpMemStream.Length];
+			byte[] result = new byte[outpMemStream.Length];
 			outpMemStream.Position = 0;
-			outpMemStream.Read(d, 0, d.Length);
-			return d;
+			outpMemStream.Read(result, 0, result.Length);
+			return result;
 		}
 		#endregion
 	}

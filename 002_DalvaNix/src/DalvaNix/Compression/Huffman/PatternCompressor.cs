@@ -60,11 +60,9 @@ namespace DalvaNix.Compression.Huffman
 
 					key = key | (((long) b2) << 8);
 
-					key = key | (long)  b3;
+					key = key | b3;
 					
-					long whereObject = Keys[key];
-
-					int where = (int)whereObject;
+					int where = (int)Keys[key];
 					
 					
 					int thisIsIt = where;

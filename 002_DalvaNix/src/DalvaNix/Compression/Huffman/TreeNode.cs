@@ -1,12 +1,12 @@
 namespace DalvaNix.Compression.Huffman
 {
     /// <summary>
-    /// IsLeaf starts true. ToString shows only Value and Frequency, not SecondValue or Code.
+    /// IsLeaf starts true. ToString shows only Value and Frequency, not Bit or Code.
     /// </summary>
     class TreeNode
     {
         public byte Value;
-        public byte SecondValue;
+        public byte Bit;
         public int Code;
         public int CodeLength;
         public int Frequency;

@@ -29,7 +29,7 @@ namespace DalvaNix.Compression.MuLaw {
 			data <<= 1;
 			data += 1;
 			data <<= exponent + 2;
-			data -= 0x84;
+			data -= MuLawEncoder.APrime;
 			
 			return (short)((sign == 0) ? data : -data);
 		}
